@@ -24,7 +24,7 @@ public partial class HorseInfoF : MonoBehaviour
 		  TexHorse[lNo]= PubF.CombineTex(TexHorse[lNo],TexHorseCloth,0,TexHorseBody[lHR].height/2);
 		  TexHorse[lNo]= PubF.CombineTex(TexHorse[lNo],TexHorseClothNo[lNo],0,TexHorseBody[lHR].height/2);
 		  //馬身体部分另一理念 先做一两个洗白花纹
-		  TexHorse[lNo] = PubF.CombineTex(TexHorse[lNo],TexHorseObj[PubF.Int(PubF.Rnd()*9)+1],0,0);
+		  TexHorse[lNo] = PubF.CombineTex(TexHorse[lNo],TexHorseObj[(int)PubF.Int(PubF.Rnd()*9)+1],0,0);
 		  
 		  lRunHorseRenderer[lNo].renderer.material.mainTexture = TexHorse[lNo];
 		  //马鬃变化
@@ -148,6 +148,87 @@ public partial class HorseInfoF : MonoBehaviour
 			 gPaidTrainButton = 3;
 			
 		  }
+	}
+
+	public static int getSpecialTrain(string lSpecialTrain)
+	{
+		  return (int)PubF.Val(PubF.DecodeStr(lSpecialTrain));
+	}
+
+	public static int CheckHorseChamp(int lHORNo)
+	{
+		  if (gHORHorseChampStr1[lHORNo] + gHORHorseChampStr2[lHORNo] + gHORHorseChampStr3[lHORNo] + gHORHorseChampStr4[lHORNo] +
+			 gHORHorseChampJStr1[lHORNo] + gHORHorseChampJStr2[lHORNo] + gHORHorseChampJStr3[lHORNo] + gHORHorseChampJStr4[lHORNo] == string.Empty)
+			 return 0;
+		  return 1;
+	}
+
+	//The server echoes the paid tokens of special training, extend and fire once their payment is confirmed
+	public static void ConfirmPaidSpec(string lBuyTrainRndNo, string lBuyExtendRndNo, string lBuyFireRndNo)
+	{
+		  int lH;
+		  bool lSaveData = false;
+		  for (lH = 1; lH <= gUserNoofHorse; lH++) {
+			 if (lBuyTrainRndNo != string.Empty && gHORBuyTrainRndNo[lH] == lBuyTrainRndNo) {
+				getHorseFromCheckStr(lH);
+				if (gHORMaxSpeed[lH] < gHORBMaxSpeed[lH]) gHORMaxSpeed[lH] = gHORBMaxSpeed[lH];
+				if (gHORTopPower[lH] < gHORBTopPower[lH]) gHORTopPower[lH] = gHORBTopPower[lH];
+				if (gHORStarting[lH] < 80) gHORStarting[lH] = 80;
+				if (gHORTurnRound[lH] < 80) gHORTurnRound[lH] = 80;
+				if (gHORControl[lH] < 80) gHORControl[lH] = 80;
+				gHORBuyTrainRndNo[lH] = string.Empty;
+				SaveHorseInfo(lH);
+				lSaveData = true;
+			 }
+			 if (lBuyExtendRndNo != string.Empty && gHORBuyExtendRndNo[lH] == lBuyExtendRndNo) {
+				getHorseFromCheckStr(lH);
+				gHORBuyExtendReady[lH] = 1;
+				gHORBuyExtendRndNo[lH] = string.Empty;
+				SaveHorseInfo(lH);
+				lSaveData = true;
+			 }
+			 if (lBuyFireRndNo != string.Empty && gHORBuyFireRndNo[lH] == lBuyFireRndNo) {
+				getHorseFromCheckStr(lH);
+				gHORBuyFireOK[lH] = lBuyFireRndNo;
+				gHORBuyFireSecrityCode[lH] = PubF.EncodeStr(lBuyFireRndNo);
+				gHORBuyFireRndNo[lH] = string.Empty;
+				SaveHorseInfo(lH);
+				lSaveData = true;
+			 }
+		  }
+		  if (lSaveData) {
+			 ReEncodeData();
+			 SaveSecurityInfo();
+			 SaveSystemInfo();
+			 DataSave();
+			 ChangePaidTrainButton();
+		  }
+	}
+
+	//Once a day the login's count of horses may show the blue fire offer
+	public static void RandomBlueFireHorse()
+	{
+		  int lH;
+		  int lCount;
+		  string lToday = PubF.Left(PubF.DateToStr(System.DateTime.Now), 10);
+		  if (gBlueFireDateTime == lToday) return;
+		  gBlueFireDateTime = lToday;
+		  for (lH = 1; lH <= gUserNoofHorse; lH++) gHORBuyFireReady[lH] = 0;
+		  for (lCount = 0; lCount < gBlueFireNoofHorse && lCount < gUserNoofHorse; lCount++) {
+			 lH = (int)PubF.Int(PubF.Rnd() * gUserNoofHorse) + 1;
+			 while (gHORBuyFireReady[lH] == 1) lH = lH % gUserNoofHorse + 1;
+			 gHORBuyFireReady[lH] = 1;
+		  }
+		  ChangePaidTrainButton();
+	}
+
+	//Remind the user when each horse's training ends
+	public static void ScheduleNotification()
+	{
+		  int lH;
+		  for (lH = 1; lH <= gUserNoofHorse; lH++)
+			 if (gHORCurTrain[lH] > 0 && gHORTrainFinishTime[lH] != string.Empty)
+				EtceteraAndroid.scheduleNotification((long)(PubF.StrToDate(gHORTrainFinishTime[lH]) - System.DateTime.Now).TotalSeconds, TxtF.TXT_Trainer, gHORName[lH], gHORName[lH]);
 	}
 	
 	public virtual void Display_TrainInfo()

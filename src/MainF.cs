@@ -12,13 +12,13 @@ public partial class MainF : MonoBehaviour
 		{
 			for (i = 1; i <= RunV.gNoofRacingHorse; i++)
 			{
-				RunV.gRacRunHor[i] = RuntimeServices.UnboxSingle(RunV.gRacReplayHorArr[RunV.gRacReplayHorCount]);
+				RunV.gRacRunHor[i] = RuntimeServices.UnboxSingle(RunV.gRacReplayHorArr[(int)RunV.gRacReplayHorCount]);
 				RunV.gRacReplayHorCount++;
-				RunV.gRacRunVer[i] = RuntimeServices.UnboxSingle(RunV.gRacReplayVerArr[RunV.gRacReplayVerCount]);
+				RunV.gRacRunVer[i] = RuntimeServices.UnboxSingle(RunV.gRacReplayVerArr[(int)RunV.gRacReplayVerCount]);
 				RunV.gRacReplayVerCount++;
-				RunV.gRacRunImageNo[i] = RuntimeServices.UnboxInt32(RunV.gRacReplayImageNoArr[RunV.gRacReplayImageNoCount]);
+				RunV.gRacRunImageNo[i] = RuntimeServices.UnboxInt32(RunV.gRacReplayImageNoArr[(int)RunV.gRacReplayImageNoCount]);
 				RunV.gRacReplayImageNoCount++;
-				RunV.gRacRunCurSpeed[i] = RuntimeServices.UnboxSingle(RunV.gRacReplayCurSpeedArr[RunV.gRacReplayCurSpeedCount]);
+				RunV.gRacRunCurSpeed[i] = RuntimeServices.UnboxSingle(RunV.gRacReplayCurSpeedArr[(int)RunV.gRacReplayCurSpeedCount]);
 				RunV.gRacReplayCurSpeedCount++;
 			}
 			RunV.gRacRunTheFastestHorseNo = RunF.FindTheFastestHorseNo();
@@ -177,7 +177,7 @@ public partial class MainF : MonoBehaviour
 		bool flagRun = true;
 		if (RunV.gRacTime[3] > 0 && (int)RunV.gRacTime[4] == 0)
 		{
-			RunV.gRacTime[3] = PubF.Int(RunV.gRacRunTime[RunV.gRacRunResult[1]] / 10) - PubF.Int(RunV.gRacTime[1] / 10 + RunV.gRacTime[2] / 10);
+			RunV.gRacTime[3] = (long)(PubF.Int(RunV.gRacRunTime[RunV.gRacRunResult[1]] / 10) - PubF.Int(RunV.gRacTime[1] / 10 + RunV.gRacTime[2] / 10));
 			RunV.gRacTime[3] *= 10;
 		}
 		else if (RunV.gRacTime[4] > 0 && (int)RunV.gRacTime[5] == 0)
@@ -187,7 +187,7 @@ public partial class MainF : MonoBehaviour
 		}
 		else if (RunV.gRacTime[5] > 0 && (int)RunV.gRacTime[6] == 0)
 		{
-			RunV.gRacTime[5] = PubF.Int(RunV.gRacRunTime[RunV.gRacRunResult[1]] / 10) - PubF.Int(RunV.gRacTime[1] / 10 + PubF.Int(RunV.gRacTime[2] / 10) + PubF.Int(RunV.gRacTime[3] / 10) + PubF.Int(RunV.gRacTime[4] / 10));
+			RunV.gRacTime[5] = (long)(PubF.Int(RunV.gRacRunTime[RunV.gRacRunResult[1]] / 10) - PubF.Int(RunV.gRacTime[1] / 10 + PubF.Int(RunV.gRacTime[2] / 10) + PubF.Int(RunV.gRacTime[3] / 10) + PubF.Int(RunV.gRacTime[4] / 10)));
 			RunV.gRacTime[5] *= 10;
 		}
 		else if (RunV.gRacTime[6] > 0)

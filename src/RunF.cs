@@ -4485,7 +4485,7 @@ public class RunF : MonoBehaviour
         return lRnd;
     }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 }

@@ -4,6 +4,7 @@ public class RunV : UnityEngine.MonoBehaviour
     [System.NonSerialized] public static int gNoofRacingHorse = 8;
    [System.NonSerialized] public static int gRacNo;
    [System.NonSerialized] public static int gRacTimeFlag = 50;
+   [System.NonSerialized] public static float gRacRunTimeInterval = 45;
    [System.NonSerialized] public static float gRunRaceCourseBottom = 2748;
    [System.NonSerialized] public static float gRunRaceCourseTop;
    [System.NonSerialized] public static float gRunHorseActualWidth = 320;

@@ -16,6 +16,22 @@ public class ComHorseF : MonoBehaviour
 	public static string[] gComShirt = new string[517];
 	[NonSerialized]
 	public static string[] gRaceList = new string[61];
+	
+	// Data: Resources/<name>.txt, one record a line (line N = number N, slot 0 unused), tab-separated fields stored gSep-terminated
+	public static void LoadComHorse() { LoadTable(gComHorse, "ComHorse"); }
+	public static void LoadComJockey() { LoadTable(gComJockey, "ComJockey"); }
+	public static void LoadComShirt() { LoadTable(gComShirt, "ComShirt"); }
+	public static void LoadRaceList() { LoadTable(gRaceList, "RaceList"); }
+	
+	public static void LoadTable(string[] lTable, string lName) 
+	{
+		string[] lLines = ((TextAsset)Resources.Load(lName, typeof(TextAsset))).text.Replace("\r", string.Empty).Split('\n');
+		lTable[0] = string.Empty;
+		for (var I = 1; I < lTable.Length; I++) {
+			lTable[I] = (I <= lLines.Length && lLines[I - 1] != string.Empty) ? lLines[I - 1].Replace("\t", PubF.gSep) + PubF.gSep : string.Empty;
+		}
+	}
+	
 	public static string RandomShirt() 
 	{
 		return gComShirt[(int)(PubF.Int(PubF.Rnd() * (gComShirt.Length - 1)) + 1)] as string;

@@ -3,31 +3,8 @@ using UnityEngine;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
-[Serializable()]
-public class MainF : MonoBehaviour
+public partial class MainF : MonoBehaviour
 {
-	public bool lGateDelateOK;
-	public float lGateMovePosX;
-	public float lGateHitPosX;
-	public bool lResultScreen;
-	public Rect ButGateControl;
-	public Rect ButLast400;
-	public Rect ButCloseResult;
-	public Rect ButChange;
-	public float lSHKLast400;
-	public float lSHKCloseResult;
-	public float lSHKChange;
-	public Vector2 lPressPos;
-	public bool isPress;
-	public bool lLast400;
-	public string lHorseChange;
-	public int lOldHORPoint;
-	public int lWinCredits;
-	[NonSerialized]
-	public static int gWinActualCredits;
-	public int lSaveRecordTime;
-	[NonSerialized]
-	public static int gHaveCreditsX2;
 	public virtual void RaceFinishProc()
 	{
 		var lYes = true;

@@ -4,24 +4,8 @@ using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using UnityEngine;
 
-[Serializable]
-public class DataProcF : MonoBehaviour
+public partial class DataProcF : MonoBehaviour
 {
-	[NonSerialized]
-	public static int gRecordPort;
-
-	[NonSerialized]
-	public static int gOtherPort;
-
-	[NonSerialized]
-	public static string gConnectType;
-
-	[NonSerialized]
-	public static string gConnectCheckKey;
-
-	[NonSerialized]
-	public static string gConnectTime;
-
 	public static void Result_CupChampRanking(string lData)
 	{
 		int tRankIndex = default(int);

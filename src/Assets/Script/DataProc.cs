@@ -6,7 +6,7 @@ public partial class DataProcF : MonoBehaviour
     public static void Result_RefreshUser(string lData)
     {
       string[] lGD;
-      string[] lArr;
+      UnityScript.Lang.Array lArr;
       int i;
       string lBuyTrainRndNo;
       string lBuyExtendRndNo;
@@ -192,7 +192,7 @@ public partial class DataProcF : MonoBehaviour
     public static void Result_getUserGiftHorse(string lData)
     {
       string[] lGD;
-      string[] lArr;
+      UnityScript.Lang.Array lArr;
       int lTotal;
       int lNo;
       int i;
@@ -211,7 +211,7 @@ public partial class DataProcF : MonoBehaviour
         BuyHorseF.gGiftHHCNo = new int[lTotal + 1];
         lNo = 0;
         i++;
-        while (i < lArr.Length)
+        while (i < lArr.length)
         {
           lNo++;
           if (lNo >= 1 && lNo < BuyHorseF.gGiftID.Length)
@@ -294,7 +294,7 @@ public partial class DataProcF : MonoBehaviour
     public static void Result_TransferHorse(string lData)
     {
       string[] lGD;
-      string[] lArr;
+      UnityScript.Lang.Array lArr;
 
       lGD = PubF.getData(lData, PubF.gSep);
       lData = PubF.CStr(lGD[1]);
@@ -376,7 +376,7 @@ public partial class DataProcF : MonoBehaviour
     {
 
       string[] lGD;
-      string[] lArr;
+      UnityScript.Lang.Array lArr;
       int lNo;
       int i;
       int lIdx;
@@ -394,7 +394,7 @@ public partial class DataProcF : MonoBehaviour
           UserInfoF.gChampStartDate = PubF.CStr(PubF.ArrayStr(lArr, 0, false));
           UserInfoF.gChampEndDate = PubF.CStr(PubF.ArrayStr(lArr, 1, false));
           i = 2;
-          while (i < lArr.Length)
+          while (i < lArr.length)
           {
             lNo = PubF.CInt(PubF.ArrayNum(lArr, i));
             i++;
@@ -439,7 +439,7 @@ public partial class DataProcF : MonoBehaviour
           UserInfoF.gChampStartDate = PubF.CStr(PubF.ArrayStr(lArr, 0, false));
           UserInfoF.gChampEndDate = PubF.CStr(PubF.ArrayStr(lArr, 1, false));
           i = 2;
-          while (i < lArr.Length)
+          while (i < lArr.length)
           {
             lNo = PubF.CInt(PubF.ArrayNum(lArr, i));
             i++;

@@ -4,7 +4,6 @@ using UnityEngine;
 using ExtensionMethods;
 
 
-[Serializable]
 public partial class MainF: MonoBehaviour
 {
 	public virtual void Draw_Button()
@@ -775,4 +774,16 @@ public partial class MainF: MonoBehaviour
 			}
 		}
 	}
+	public static int getInt(float lValue)
+	{
+		return (int)lValue;
+	}
+	public static float getFloat(float lValue)
+	{
+		return lValue;
+	}
+}
+
+namespace ExtensionMethods
+{
 }

@@ -316,7 +316,7 @@ public partial class DataProcF : MonoBehaviour{
             PubF.gArr = PubF.getData2(lData, PubF.gSep);
             lData_no = (Int32)PubF.ArrayNum(PubF.gArr, 0);
             lIndex = 1;
-            for (int i = 1; i < RaceListF.gRaceList.Length; i++){
+            for (int i = 1; i < ComHorseF.gRaceList.Length; i++){
                 UserInfoF.gFBCupWinUserID[UserInfoF.gFBAI, i] = 0;
                 UserInfoF.gFBCupWinFBID[UserInfoF.gFBAI, i] = "";
                 UserInfoF.gFBCupWinHORID[UserInfoF.gFBAI, i] = 0;
@@ -327,7 +327,7 @@ public partial class DataProcF : MonoBehaviour{
             for (int i = 1; i <= lData_no; i++){
                 lRan = (Int32)PubF.ArrayNum(PubF.gArr, lIndex);
                 lIndex++;
-                if ((lRan >= 1) && (lRan < RaceListF.gRaceList.Length)){
+                if ((lRan >= 1) && (lRan < ComHorseF.gRaceList.Length)){
                     UserInfoF.gFBCupWinUserID[UserInfoF.gFBAI, lRan] = (Int64)PubF.ArrayNum(PubF.gArr, lIndex);
                     lIndex++;
                     lARI = UserInfoF.FindNameandFBID(UserInfoF.gFBCupWinUserID[UserInfoF.gFBAI, lRan]);

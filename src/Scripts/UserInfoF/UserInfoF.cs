@@ -7,7 +7,7 @@ using Facebook.MiniJSON;
 public partial class UserInfoF : MonoBehaviour {
 
 
-    public override void MouseUp() {
+    public virtual void MouseUp() {
 
         int Key;
 

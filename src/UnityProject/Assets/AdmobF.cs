@@ -15,7 +15,7 @@ public class AdmobF : MonoBehaviour
     public static void Admob_createBanner(int lPos)
     {
         Debug.Log("PubF.gAdmobID=" + PubF.gAdmobID);
-        if (PubF.gDevice == 2)
+        if (PubF.gDeviceType == 2)
             AdMobAndroid.createBanner(PubF.gAdmobID, 4, 5);
         else
             AdMobAndroid.createBanner(PubF.gAdmobID, 4, 5);

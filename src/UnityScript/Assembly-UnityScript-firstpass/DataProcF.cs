@@ -4,18 +4,8 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
-[Serializable()]
-public class DataProcF : MonoBehaviour
+public partial class DataProcF : MonoBehaviour
 {
-    [NonSerialized()]
-    public static int gRecordPort;
-    
-    [NonSerialized()]
-    public static string gConnectCheckKey;
-    
-    [NonSerialized()]
-    public static string gConnectTime;
-    
     public static void Result_WinHorseRace(string lData)
     {
         string tOperateMode = string.Empty;

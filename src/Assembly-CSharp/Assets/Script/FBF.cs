@@ -150,7 +150,7 @@ public class FBF : MonoBehaviour
 				}
 				else if (gFBPostStatus==1)
 				{
-					Facebook.instance.postMessageWithLinkAndLinkToImage(gFBPostMsg,
+					Prime31.Facebook.instance.postMessageWithLinkAndLinkToImage(gFBPostMsg,
 						gFBPostLink,					
 						gFBPostLinkName,
 						gFBPostLinkToImage,
@@ -180,7 +180,7 @@ public class FBF : MonoBehaviour
 					gFBMeID=string.Empty;
 					gFBMeName=string.Empty;
 					gFBMeEmail=string.Empty;
-					Facebook.instance.graphRequest( "me?fields=id,name",FBGetIDHandler );
+					Prime31.Facebook.instance.graphRequest( "me?fields=id,name",FBGetIDHandler );
 					gFBGetIDStatus=2;
 					gFBTimeoutInterval=15000;
 				}
@@ -236,7 +236,7 @@ public class FBF : MonoBehaviour
 			{
 				if (gFBGetFriendStatus==1)
 				{
-					Facebook.instance.graphRequest( "me/friends?fields=id,installed",FBGetFriendHandler );
+					Prime31.Facebook.instance.graphRequest( "me/friends?fields=id,installed",FBGetFriendHandler );
 					gFBGetFriendStatus=2;
 					gFBTimeoutInterval=15000;
 				}

@@ -28,11 +28,11 @@ public partial class HorseInfoF : MonoBehaviour
         {
             return this.isPress;
         }
-        if (this.gDrawAdv == isAnyRelieved)
+        if (gDrawAdv == isAnyRelieved)
         {
             return this.isPress;
         }
-        if (this.gUserLOCID == 0L && !DataProcF.gShowConnectBar && !this.gRefreshButton)
+        if (gUserLOCID == 0L && !DataProcF.gShowConnectBar && !gRefreshButton)
         {
             if (this.lStartFlagNo > 0 && PubF.isButtonDown(this.ButFlagLeft, this.lPressPos.x, this.lPressPos.y))
             {
@@ -48,9 +48,9 @@ public partial class HorseInfoF : MonoBehaviour
             }
             return this.isPress;
         }
-        if (this.gPaidTrainScreen > 0)
+        if (gPaidTrainScreen > 0)
         {
-            if (this.gPaidTrainScreen == 1)
+            if (gPaidTrainScreen == 1)
             {
                 if (PubF.isButtonDown(this.ButPaidTranYes, this.lPressPos.x, this.lPressPos.y))
                 {
@@ -61,7 +61,7 @@ public partial class HorseInfoF : MonoBehaviour
                     this.lSHKPaidNo = 100;
                 }
             }
-            if (this.gPaidTrainScreen == 2)
+            if (gPaidTrainScreen == 2)
             {
                 if (PubF.isButtonDown(this.ButPaidExtendYes, this.lPressPos.x, this.lPressPos.y))
                 {
@@ -72,7 +72,7 @@ public partial class HorseInfoF : MonoBehaviour
                     this.lSHKPaidNo = 100;
                 }
             }
-            if (this.gPaidTrainScreen == 3)
+            if (gPaidTrainScreen == 3)
             {
                 if (PubF.isButtonDown(this.ButPaidFireYes, this.lPressPos.x, this.lPressPos.y))
                 {
@@ -105,7 +105,7 @@ public partial class HorseInfoF : MonoBehaviour
         {
             this.lSHKButton4 = 100;
         }
-        if (this.gRefreshButton == isAnyRelieved && PubF.isButtonDown(this.ButRefresh, this.lPressPos.x, this.lPressPos.y))
+        if (gRefreshButton == isAnyRelieved && PubF.isButtonDown(this.ButRefresh, this.lPressPos.x, this.lPressPos.y))
         {
             this.lSHKRefresh = 100;
         }
@@ -113,93 +113,93 @@ public partial class HorseInfoF : MonoBehaviour
         {
             this.lSHKPurchase = 100;
         }
-        if (this.gHORCurTrain[this.gCurHORNo] == 0 && this.gUserNoofHorse > 0 && PubF.isButtonDown(this.ButHorseDetail, this.lPressPos.x, this.lPressPos.y))
+        if (gHORCurTrain[gCurHORNo] == 0 && gUserNoofHorse > 0 && PubF.isButtonDown(this.ButHorseDetail, this.lPressPos.x, this.lPressPos.y))
         {
             this.lSHKHorseDetail = 100;
         }
-        if (this.gHORCurTrain[this.gCurHORNo] == 0 && this.gUserNoofHorse > 0 && PubF.isButtonDown(this.ButTrain, this.lPressPos.x, this.lPressPos.y))
+        if (gHORCurTrain[gCurHORNo] == 0 && gUserNoofHorse > 0 && PubF.isButtonDown(this.ButTrain, this.lPressPos.x, this.lPressPos.y))
         {
             this.lSHKTrain = 100;
         }
-        if (this.gHORCurTrain[this.gCurHORNo] == 0 && this.gUserNoofHorse > 0 && PubF.isButtonDown(this.ButEquip, this.lPressPos.x, this.lPressPos.y))
+        if (gHORCurTrain[gCurHORNo] == 0 && gUserNoofHorse > 0 && PubF.isButtonDown(this.ButEquip, this.lPressPos.x, this.lPressPos.y))
         {
             this.lSHKItem = 100;
         }
-        if (this.gHORCurTrain[this.gCurHORNo] == 0 && this.gUserNoofHorse > 0 && PubF.isButtonDown(this.ButRace, this.lPressPos.x, this.lPressPos.y))
+        if (gHORCurTrain[gCurHORNo] == 0 && gUserNoofHorse > 0 && PubF.isButtonDown(this.ButRace, this.lPressPos.x, this.lPressPos.y))
         {
             this.lSHKRace = 100;
         }
-        if (this.gHORCurTrain[this.gCurHORNo] == 0 && this.gUserNoofHorse > 0 && PubF.isButtonDown(this.ButRetire, this.lPressPos.x, this.lPressPos.y))
+        if (gHORCurTrain[gCurHORNo] == 0 && gUserNoofHorse > 0 && PubF.isButtonDown(this.ButRetire, this.lPressPos.x, this.lPressPos.y))
         {
             this.lSHKRetire = 100;
         }
-        if (this.gHorseInfoSubScreen == 1)
+        if (gHorseInfoSubScreen == 1)
         {
-            if (this.gHorseDetailScreen == 2 && PubF.isButtonDown(this.ButHorseDetailPage1, this.lPressPos.x, this.lPressPos.y))
+            if (gHorseDetailScreen == 2 && PubF.isButtonDown(this.ButHorseDetailPage1, this.lPressPos.x, this.lPressPos.y))
             {
-                this.gHorseDetailScreen = 1;
+                gHorseDetailScreen = 1;
                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
             }
-            if (this.gHorseDetailScreen == 1 && PubF.isButtonDown(this.ButHorseDetailPage2, this.lPressPos.x, this.lPressPos.y))
+            if (gHorseDetailScreen == 1 && PubF.isButtonDown(this.ButHorseDetailPage2, this.lPressPos.x, this.lPressPos.y))
             {
-                this.gHorseDetailScreen = 2;
+                gHorseDetailScreen = 2;
                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
             }
         }
-        if (this.gCurHORNo > 1 && PubF.isButtonDown(this.ButHorsePrev, this.lPressPos.x, this.lPressPos.y))
+        if (gCurHORNo > 1 && PubF.isButtonDown(this.ButHorsePrev, this.lPressPos.x, this.lPressPos.y))
         {
             this.lSHKHorsePrev = 100;
         }
-        if (this.gCurHORNo < this.gUserNoofHorse && PubF.isButtonDown(this.ButHorseNext, this.lPressPos.x, this.lPressPos.y))
+        if (gCurHORNo < gUserNoofHorse && PubF.isButtonDown(this.ButHorseNext, this.lPressPos.x, this.lPressPos.y))
         {
             this.lSHKHorseNext = 100;
         }
-        if (this.gHorseListScreen == 0 && PubF.isButtonDown(this.ButHorseList, this.lPressPos.x, this.lPressPos.y))
+        if (gHorseListScreen == 0 && PubF.isButtonDown(this.ButHorseList, this.lPressPos.x, this.lPressPos.y))
         {
             this.lSHKHorseList = 100;
         }
-        if (this.gHorseListScreen == 1)
+        if (gHorseListScreen == 1)
         {
             for (int i = 1; i < this.ButHorseListNo.Length; i++)
             {
-                if ((this.gHorseListStartNo + i) - 1 <= this.gUserNoofHorse && PubF.isButtonDown(this.ButHorseListNo[i], this.lPressPos.x, this.lPressPos.y))
+                if ((gHorseListStartNo + i) - 1 <= gUserNoofHorse && PubF.isButtonDown(this.ButHorseListNo[i], this.lPressPos.x, this.lPressPos.y))
                 {
-                    this.ChangeCurHORNo((this.gHorseListStartNo + i) - 1);
+                    ChangeCurHORNo((gHorseListStartNo + i) - 1);
                     break;
                 }
             }
-            if (this.gCurHORNo > 10 && PubF.isButtonDown(this.ButHorsePageUp, this.lPressPos.x, this.lPressPos.y))
+            if (gCurHORNo > 10 && PubF.isButtonDown(this.ButHorsePageUp, this.lPressPos.x, this.lPressPos.y))
             {
                 this.lSHKHorsePageUp = 100;
             }
-            if (this.gUserNoofHorse > (this.gHorseListStartNo + 9) && PubF.isButtonDown(this.ButHorsePageDown, this.lPressPos.x, this.lPressPos.y))
+            if (gUserNoofHorse > (gHorseListStartNo + 9) && PubF.isButtonDown(this.ButHorsePageDown, this.lPressPos.x, this.lPressPos.y))
             {
                 this.lSHKHorsePageDown = 100;
             }
-            if (this.gCurHORNo > 1 && this.gUserNoofHorse > 0 && PubF.isButtonDown(this.ButHorseMoveUp, this.lPressPos.x, this.lPressPos.y))
+            if (gCurHORNo > 1 && gUserNoofHorse > 0 && PubF.isButtonDown(this.ButHorseMoveUp, this.lPressPos.x, this.lPressPos.y))
             {
                 this.lSHKHorseMoveUp = 100;
             }
-            if (this.gCurHORNo < this.gUserNoofHorse && this.gUserNoofHorse > 0 && PubF.isButtonDown(this.ButHorseMoveDown, this.lPressPos.x, this.lPressPos.y))
+            if (gCurHORNo < gUserNoofHorse && gUserNoofHorse > 0 && PubF.isButtonDown(this.ButHorseMoveDown, this.lPressPos.x, this.lPressPos.y))
             {
                 this.lSHKHorseMoveDown = 100;
             }
         }
-        if (this.gHorseInfoSubScreen == 1 || this.gHorseTrainScreen == 1 || this.gHorseEquipScreen == 1)
+        if (gHorseInfoSubScreen == 1 || gHorseTrainScreen == 1 || gHorseEquipScreen == 1)
         {
-            if (this.gHORCurTrain[this.gCurHORNo] == 0 && this.gHORStatus[this.gCurHORNo] == 0 && this.gUserNoofHorse > 0 && PubF.isButtonDown(this.ButChangeName, this.lPressPos.x, this.lPressPos.y))
+            if (gHORCurTrain[gCurHORNo] == 0 && gHORStatus[gCurHORNo] == 0 && gUserNoofHorse > 0 && PubF.isButtonDown(this.ButChangeName, this.lPressPos.x, this.lPressPos.y))
             {
                 this.lSHKChangeName = 100;
             }
         }
-        if (this.gHorseTrainScreen == 1 && this.gHORCurTrain[this.gCurHORNo] == 0)
+        if (gHorseTrainScreen == 1 && gHORCurTrain[gCurHORNo] == 0)
         {
             num13 = 0;
             for (int j = 1; j < this.ButTrainItem.Length; j++)
             {
                 if (PubF.isButtonDown(this.ButTrainItem[j], this.lPressPos.x, this.lPressPos.y))
                 {
-                    num6 = this.getSpecialTrain(this.gHORSpecialTrain[this.gCurHORNo]);
+                    num6 = getSpecialTrain(gHORSpecialTrain[gCurHORNo]);
                     if (this.lTrainMode == 1 && j > 4)
                     {
                         break;
@@ -293,7 +293,7 @@ public partial class HorseInfoF : MonoBehaviour
                     }
                 }
             }
-            if (this.gPaidTrainButton > 0 && PubF.isButtonDown(this.ButPaidSpec, this.lPressPos.x, this.lPressPos.y))
+            if (gPaidTrainButton > 0 && PubF.isButtonDown(this.ButPaidSpec, this.lPressPos.x, this.lPressPos.y))
             {
                 this.lSHKPaidSpec = 100;
             }
@@ -302,7 +302,7 @@ public partial class HorseInfoF : MonoBehaviour
                 this.lTrainMsgInterval = 0;
             }
         }
-        if (this.gHorseEquipScreen == 1)
+        if (gHorseEquipScreen == 1)
         {
             for (int k = 1; k < this.ButEquipItem.Length; k++)
             {
@@ -312,7 +312,7 @@ public partial class HorseInfoF : MonoBehaviour
                 }
             }
         }
-        if (this.gCurHORNo > 0 && this.gHorseListScreen == 0 && this.gHORAllowTrain[this.gCurHORNo] > 4 && ((this.gHORCurTrain[this.gCurHORNo] < 6 || this.gHORCurTrain[this.gCurHORNo] > 12)))
+        if (gCurHORNo > 0 && gHorseListScreen == 0 && gHORAllowTrain[gCurHORNo] > 4 && ((gHORCurTrain[gCurHORNo] < 6 || gHORCurTrain[gCurHORNo] > 12)))
         {
             if (PubF.isButtonDown(this.ButTouchArea, this.lPressPos.x, this.lPressPos.y))
             {
@@ -320,7 +320,7 @@ public partial class HorseInfoF : MonoBehaviour
             }
             if (this.lTouchAction == 1)
             {
-                if (this.lTouchHORNo == this.gCurHORNo)
+                if (this.lTouchHORNo == gCurHORNo)
                 {
                     PubF.DrawSimpleTexture(this.TexHI_icon_love, 0x1b2, 0x5c);
                 }
@@ -333,7 +333,7 @@ public partial class HorseInfoF : MonoBehaviour
                 }
             }
         }
-        if ((((this.gCurHORNo > 0 && this.gHorseListScreen == 0) && (this.gStableAction[this.gCurHORNo] == string.Empty)) && (this.gHORAllowTrain[this.gCurHORNo] > 4)))
+        if ((((gCurHORNo > 0 && gHorseListScreen == 0) && (gStableAction[gCurHORNo] == string.Empty)) && (gHORAllowTrain[gCurHORNo] > 4)))
         {
             if (PubF.isButtonDown(this.ButTouchRLeg, this.lPressPos.x, this.lPressPos.y))
             {
@@ -342,17 +342,17 @@ public partial class HorseInfoF : MonoBehaviour
                 {
                     if (PubF.Int(PubF.Rnd() * 5f) == 1f)
                     {
-                        this.gStableAction[this.gCurHORNo] = RuntimeServices.op_Addition(this.gStableAction[this.gCurHORNo], this.lHorseAction[5]);
+                        gStableAction[gCurHORNo] = RuntimeServices.op_Addition(gStableAction[gCurHORNo], this.lHorseAction[5]);
                     }
                     else
                     {
-                        this.gStableAction[this.gCurHORNo] = RuntimeServices.op_Addition(this.gStableAction[this.gCurHORNo], this.lHorseAction[4]);
+                        gStableAction[gCurHORNo] = RuntimeServices.op_Addition(gStableAction[gCurHORNo], this.lHorseAction[4]);
                     }
                     this.lTouchInterval = PubF.Int(PubF.Rnd() * 1000f) + 0x3e8;
                     if (PubF.Int(PubF.Rnd() * 20f) == 1f)
                     {
                         this.lTouchAction = 1;
-                        this.lTouchHORNo = this.gCurHORNo;
+                        this.lTouchHORNo = gCurHORNo;
                     }
                 }
             }
@@ -363,17 +363,17 @@ public partial class HorseInfoF : MonoBehaviour
                 {
                     if (PubF.Int(PubF.Rnd() * 5f) == 1f)
                     {
-                        this.gStableAction[this.gCurHORNo] = RuntimeServices.op_Addition(this.gStableAction[this.gCurHORNo], this.lHorseAction[5]);
+                        gStableAction[gCurHORNo] = RuntimeServices.op_Addition(gStableAction[gCurHORNo], this.lHorseAction[5]);
                     }
                     else
                     {
-                        this.gStableAction[this.gCurHORNo] = RuntimeServices.op_Addition(this.gStableAction[this.gCurHORNo], this.lHorseAction[4]);
+                        gStableAction[gCurHORNo] = RuntimeServices.op_Addition(gStableAction[gCurHORNo], this.lHorseAction[4]);
                     }
                     this.lTouchInterval = PubF.Int(PubF.Rnd() * 1000f) + 0x3e8;
                     if (PubF.Int(PubF.Rnd() * 20f) == 1f)
                     {
                         this.lTouchAction = 1;
-                        this.lTouchHORNo = this.gCurHORNo;
+                        this.lTouchHORNo = gCurHORNo;
                     }
                 }
             }
@@ -382,12 +382,12 @@ public partial class HorseInfoF : MonoBehaviour
                 this.lTouchInterval -= RunV.gTimeElapsed;
                 if (this.lTouchInterval <= 0)
                 {
-                    this.gStableAction[this.gCurHORNo] = RuntimeServices.op_Addition(this.gStableAction[this.gCurHORNo], this.lHorseAction[6]);
+                    gStableAction[gCurHORNo] = RuntimeServices.op_Addition(gStableAction[gCurHORNo], this.lHorseAction[6]);
                     this.lTouchInterval = PubF.Int(PubF.Rnd() * 1000f) + 0x3e8;
                     if (PubF.Int(PubF.Rnd() * 12f) == 1f)
                     {
                         this.lTouchAction = 1;
-                        this.lTouchHORNo = this.gCurHORNo;
+                        this.lTouchHORNo = gCurHORNo;
                     }
                 }
             }
@@ -396,11 +396,11 @@ public partial class HorseInfoF : MonoBehaviour
                 this.lTouchInterval -= RunV.gTimeElapsed;
                 if (this.lTouchInterval <= 0)
                 {
-                    this.gStableAction[this.gCurHORNo] = RuntimeServices.op_Addition(this.gStableAction[this.gCurHORNo], this.lHorseAction[7]);
+                    gStableAction[gCurHORNo] = RuntimeServices.op_Addition(gStableAction[gCurHORNo], this.lHorseAction[7]);
                     if (PubF.Int(PubF.Rnd() * 12f) == 1f)
                     {
                         this.lTouchAction = 1;
-                        this.lTouchHORNo = this.gCurHORNo;
+                        this.lTouchHORNo = gCurHORNo;
                     }
                     this.lTouchInterval = PubF.Int(PubF.Rnd() * 1000f) + 0x3e8;
                 }
@@ -412,13 +412,13 @@ public partial class HorseInfoF : MonoBehaviour
                 {
                     if (PubF.Int(PubF.Rnd() * 8f) == 1f)
                     {
-                        this.gStableAction[this.gCurHORNo] = RuntimeServices.op_Addition(this.gStableAction[this.gCurHORNo], this.lHorseAction[3]);
+                        gStableAction[gCurHORNo] = RuntimeServices.op_Addition(gStableAction[gCurHORNo], this.lHorseAction[3]);
                         this.lTouchAction = 1;
-                        this.lTouchHORNo = this.gCurHORNo;
+                        this.lTouchHORNo = gCurHORNo;
                     }
                     else
                     {
-                        this.gStableAction[this.gCurHORNo] = RuntimeServices.op_Addition(this.gStableAction[this.gCurHORNo], this.lHorseAction[(int) (PubF.Int(PubF.Rnd() * 2f) + 1f)]);
+                        gStableAction[gCurHORNo] = RuntimeServices.op_Addition(gStableAction[gCurHORNo], this.lHorseAction[(int) (PubF.Int(PubF.Rnd() * 2f) + 1f)]);
                     }
                     this.lTouchInterval = PubF.Int(PubF.Rnd() * 1000f) + 0x3e8;
                 }

@@ -509,21 +509,21 @@ public partial class MainF : MonoBehaviour {
                             }
                             break;
                         case 2:
-                            lChangeSpeed = (RunV.gRacFirstDistance[1] - 3000) + (int)((5000 - ((RunV.gRacHORStarting[lHorseNo] / (float) 100) * 5000)));
+                            lChangeSpeed = (int)((RunV.gRacFirstDistance[1] - 3000) + (int)((5000 - ((RunV.gRacHORStarting[lHorseNo] / (float) 100) * 5000))));
                             if (RunV.gRacRunHor[lHorseNo] < lChangeSpeed) {
                                 lProgress = (lChangeSpeed - RunV.gRacRunHor[lHorseNo]) / lChangeSpeed;
                                 RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - ((RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * lProgress);
                             }
                             break;
                         case 3:
-                            lChangeSpeed = (RunV.gRacFirstDistance[1] + 3000) + (int) ((5000 - ((RunV.gRacHORStarting[lHorseNo] / (float) 100) * 5000)));
+                            lChangeSpeed = (int)((RunV.gRacFirstDistance[1] + 3000) + (int) ((5000 - ((RunV.gRacHORStarting[lHorseNo] / (float) 100) * 5000))));
                             if (RunV.gRacRunHor[lHorseNo] < lChangeSpeed) {
                                 lProgress = (lChangeSpeed - RunV.gRacRunHor[lHorseNo]) / lChangeSpeed;
                                 RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - ((RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * lProgress);
                             }
                             break;
                         case 4:
-                            lChangeSpeed = (RunV.gRacFirstDistance[1] + 8000) + (int) ((5000 - ((RunV.gRacHORStarting[lHorseNo] / (float) 100) * 5000)));
+                            lChangeSpeed = (int)((RunV.gRacFirstDistance[1] + 8000) + (int) ((5000 - ((RunV.gRacHORStarting[lHorseNo] / (float) 100) * 5000))));
                             if (RunV.gRacRunHor[lHorseNo] < lChangeSpeed) {
                                 lProgress = (lChangeSpeed - RunV.gRacRunHor[lHorseNo]) / lChangeSpeed;
                                 RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - ((RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * lProgress);

@@ -428,4 +428,63 @@ public partial class MainF : MonoBehaviour
 	        }
         }		        
     }
+
+	// Track position of a horse (or of the camera's look-at point) from its distance run and its lane:
+	// the home straight, the first turn round lOrigin2/lOrigin4, the back straight, the second turn round lOrigin1/lOrigin3.
+	public virtual void CalActualHorPosition(int lHorseNo, bool lReplay, int lReplayNo, int lImageNo, bool lCamera, float lHor, float lVer)
+	{
+		bool lDirt = RunV.gRacLand == 3;
+		Vector3 lTurn1 = lDirt ? lOrigin4 : lOrigin2;
+		Vector3 lTurn2 = lDirt ? lOrigin3 : lOrigin1;
+		float lHalfRound = lDirt ? RunV.gRunDirtHalfRoundLenght : RunV.gRunGrassHalfRoundLenght;
+		float lRadius;
+		float lAngle;
+		Vector3 lPos = new Vector3(0, 32, 0);
+		if (!lCamera)
+		{
+			lHor = RunV.gRacRunActualHor[lHorseNo];
+			lVer = RunV.gRacRunVer[lHorseNo];
+		}
+		lRadius = lHalfRound / RunV.gPI + lVer;
+		if (RunV.gRacDistance == 1000 || lHor >= RunV.gRacRoundDistance[4])
+		{
+			lPos.x = lTurn2.x - lRadius;
+			lPos.z = 100000 - (RunV.gRacDistance * 100 - lHor);
+			lAngle = 180;
+		}
+		else if (lHor >= RunV.gRacRoundDistance[3])
+		{
+			lAngle = (lHor - RunV.gRacRoundDistance[3]) / lHalfRound * 180;
+			lPos.x = lTurn2.x + lRadius * Mathf.Cos(lAngle * RunV.gPI / 180);
+			lPos.z = lTurn2.z - lRadius * Mathf.Sin(lAngle * RunV.gPI / 180);
+			lAngle = 360 - lAngle;
+		}
+		else if (lHor >= RunV.gRacRoundDistance[2])
+		{
+			lPos.x = lTurn1.x + lRadius;
+			lPos.z = lTurn1.z - (lHor - RunV.gRacRoundDistance[2]);
+			lAngle = 0;
+		}
+		else if (lHor >= RunV.gRacRoundDistance[1])
+		{
+			lAngle = (lHor - RunV.gRacRoundDistance[1]) / lHalfRound * 180;
+			lPos.x = lTurn1.x - lRadius * Mathf.Cos(lAngle * RunV.gPI / 180);
+			lPos.z = lTurn1.z + lRadius * Mathf.Sin(lAngle * RunV.gPI / 180);
+			lAngle = 180 - lAngle;
+		}
+		else
+		{
+			lPos.x = lTurn1.x - lRadius;
+			lPos.z = lTurn1.z - (RunV.gRacRoundDistance[1] - lHor);
+			lAngle = 180;
+		}
+		if (lCamera)
+		{
+			lCCNewLookAt = lPos;
+			return;
+		}
+		lHorsePos[lHorseNo] = lPos;
+		lHorseRot[lHorseNo] = new Vector3(0, lAngle, 0);
+		lHorseCamRot[lHorseNo] = lHorseRot[lHorseNo];
+	}
 }

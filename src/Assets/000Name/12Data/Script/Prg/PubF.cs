@@ -1035,6 +1035,10 @@ public class PubF : MonoBehaviour
 		return lMonStr;
 	}
 
+	public static int CInt(double lValue) {
+		return Convert.ToInt32(lValue);
+	}
+
 	public static float Int(object lValue) {
 		return Mathf.Floor(Convert.ToSingle(lValue));
 	}
