@@ -35,7 +35,6 @@ static class Player
     }
 
     static Assembly game;
-    static readonly List<GameObject> sceneObjects = new List<GameObject>();
     static readonly List<Live> live = new List<Live>();
     static readonly HashSet<Component> known = new HashSet<Component>();
     static string pendingScene;
@@ -62,6 +61,15 @@ static class Player
         Application.persistentDataPath = data;
         Application.levelLoader = name => { pendingScene = name; };
 
+        // PLAYER_TRACE=1: also report exceptions the game catches itself.
+        if (Environment.GetEnvironmentVariable("PLAYER_TRACE") == "1")
+            AppDomain.CurrentDomain.FirstChanceException += (o, e) =>
+            {
+                string[] st = new StackTrace(1, true).ToString().Split('\n');
+                string key = "THROWN " + e.Exception.GetType().Name + ": " + e.Exception.Message;
+                if (Seen(key + st[0]) <= 2) Console.Error.WriteLine(key + "\n" + string.Join("\n", st, 0, Math.Min(6, st.Length)));
+            };
+
         try { game = Assembly.Load("Assembly-CSharp"); }
         catch (FileNotFoundException) { game = Assembly.LoadFrom(Path.Combine(AppContext.BaseDirectory, "Assembly-CSharp.dll")); }
 
@@ -73,6 +81,7 @@ static class Player
             commands.CompleteAdding();
         }) { IsBackground = true, Name = "stdin" };
         reader.Start();
+        new Thread(Watchdog) { IsBackground = true, Name = "watchdog" }.Start();
 
         LoadScene(FirstScene);
         Run();
@@ -89,21 +98,16 @@ static class Player
             Console.Error.WriteLine("PLAYER: no scene named \"" + name + "\"; staying in " + Application.loadedLevelName);
             return;
         }
-        GameObject.Found.Clear();
+        GameObject.ResetScene();
         Shader.Found.Clear();
         UnityEngine.Camera.main = null;
         TouchScreenKeyboard.current = null;
-        sceneObjects.Clear();
         live.Clear();
         known.Clear();
         Application.loadedLevelName = name;
 
-        GameObject audio = new GameObject("AudioChannel");
-        GameObject.Register(audio);
-        sceneObjects.Add(audio);
-
+        new GameObject("AudioChannel");
         GameObject holder = new GameObject(name);
-        sceneObjects.Add(holder);
         foreach (string typeName in new[] { script, "NetF", "FBF" })
         {
             Type t = game.GetType(typeName);
@@ -118,9 +122,7 @@ static class Player
     // Picks up the game's components on the scene's objects (including ones the game added itself).
     static void Adopt()
     {
-        List<GameObject> objs = new List<GameObject>(sceneObjects);
-        objs.AddRange(GameObject.Found.Values);
-        foreach (GameObject go in objs)
+        foreach (GameObject go in GameObject.All.ToArray())
             for (int i = 0; i < go.components.Count; i++)
             {
                 MonoBehaviour mb = go.components[i] as MonoBehaviour;
@@ -146,16 +148,49 @@ static class Player
     static void Call(object target, MethodInfo m)
     {
         if (m == null) return;
+        inCall = target.GetType().Name + "." + m.Name;
+        callStarted = Stopwatch.GetTimestamp();
         try { m.Invoke(m.IsStatic ? null : target, BindingFlags.DoNotWrapExceptions, null, null, null); }
         catch (Exception e) { Fault(target.GetType().Name, m.Name, e); }
+        finally { inCall = null; }
+    }
+
+    // Which game method runs now; a watchdog reports a call that takes over 5 seconds.
+    static volatile string inCall;
+    static long callStarted;
+
+    static void Watchdog()
+    {
+        string reported = null;
+        while (true)
+        {
+            Thread.Sleep(1000);
+            string c = inCall;
+            if (c != null && c != reported && Stopwatch.GetElapsedTime(callStarted).TotalSeconds > 5)
+            {
+                Console.Error.WriteLine("PLAYER: " + c + " has run for over 5 seconds (stuck?)");
+                reported = c;
+            }
+            if (c == null) reported = null;
+        }
+    }
+
+    // How many times this report has been made (so a fault in every frame is not shown every frame).
+    static int Seen(string key)
+    {
+        lock (faultCounts)
+        {
+            int n;
+            faultCounts.TryGetValue(key, out n);
+            faultCounts[key] = ++n;
+            return n;
+        }
     }
 
     static void Fault(string type, string method, Exception e)
     {
         string key = type + "." + method + ": " + e.GetType().Name + ": " + e.Message;
-        int n;
-        faultCounts.TryGetValue(key, out n);
-        faultCounts[key] = ++n;
+        int n = Seen(key);
         if (n > 3) { if (n == 4) Console.Error.WriteLine("EXCEPTION " + type + "." + method + ": (repeats; no more shown)"); return; }
         Console.Error.WriteLine("EXCEPTION " + type + "." + method + ": " + e.GetType().Name + ": " + e.Message);
         string[] frames = (e.StackTrace ?? "").Split('\n');

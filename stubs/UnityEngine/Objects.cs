@@ -43,9 +43,12 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        // Objects handed out by Find, kept by name; the player clears it on each scene load.
-        public static readonly Dictionary<string, GameObject> Found = new Dictionary<string, GameObject>();
-        public readonly List<Component> components = new List<Component>();
+        // Every GameObject of the running scene; the player calls ResetScene on each scene load.
+        public static readonly List<GameObject> All = new List<GameObject>();
+        // How many placeholders Find made per name, and how many objects the game copied with Instantiate.
+        static readonly Dictionary<string, int> made = new Dictionary<string, int>();
+        static int instantiated;
+        public List<Component> components = new List<Component>();
         internal bool destroyed;
         bool active = true;
         Transform _transform;
@@ -53,21 +56,24 @@ namespace UnityEngine
         Animation _animation;
 
         public GameObject() : this("GameObject") { }
-        public GameObject(string name) { this.name = name; }
+        public GameObject(string name) { this.name = name; All.Add(this); }
 
+        public static void ResetScene() { All.Clear(); made.Clear(); instantiated = 0; }
+
+        // Like Unity: the active object with this name. The scene's own objects are unknown here, so a name
+        // nothing has yet gets a blank placeholder: once, plus once per Instantiate (a copy may hold a child
+        // of that name). So a loop that finds and renames every "X" ends, and each copy's "X" is found.
         public static GameObject Find(string name)
         {
             if (name == null) return null;
-            GameObject go;
-            if (!Found.TryGetValue(name, out go) || go.destroyed)
-            {
-                go = new GameObject(name);
-                Found[name] = go;
-            }
-            return go;
+            foreach (GameObject go in All)
+                if (!go.destroyed && go.active && go.name == name) return go;
+            int n;
+            made.TryGetValue(name, out n);
+            if (n > instantiated) return null;
+            made[name] = n + 1;
+            return new GameObject(name);
         }
-
-        public static void Register(GameObject go) { Found[go.name] = go; }
 
         public Transform transform { get { if (_transform == null) _transform = new Transform { gameObject = this, name = name }; return _transform; } }
         public Renderer renderer { get { if (_renderer == null) _renderer = new Renderer { gameObject = this, name = name }; return _renderer; } }
@@ -86,6 +92,9 @@ namespace UnityEngine
 
         internal void CloneParts(Vector3 position, Quaternion rotation)
         {
+            components = new List<Component>();
+            All.Add(this);
+            instantiated++;
             Transform t = new Transform { gameObject = this, name = name };
             if (_transform != null) { t.eulerAngles = _transform.eulerAngles; t.localScale = _transform.localScale; }
             t.position = position;
