@@ -189,6 +189,7 @@ static class Player
 
     static void Fault(string type, string method, Exception e)
     {
+        if (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
         string key = type + "." + method + ": " + e.GetType().Name + ": " + e.Message;
         int n = Seen(key);
         if (n > 3) { if (n == 4) Console.Error.WriteLine("EXCEPTION " + type + "." + method + ": (repeats; no more shown)"); return; }
@@ -218,6 +219,7 @@ static class Player
         GUI.BeginFrame();
         foreach (Live l in now) Call(l.obj, l.ongui);
 
+        UnityEngine.Object.EndFrame();
         PlayerPrefs.Flush();
         if (pendingScene != null)
         {

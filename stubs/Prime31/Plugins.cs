@@ -6,20 +6,20 @@ using System.Collections.Generic;
 
 public class EtceteraAndroid
 {
-	public static void showWebView(string url) { Console.WriteLine("EtceteraAndroid.showWebView " + url); }
+	public static void showWebView(string url) { Console.Error.WriteLine("EtceteraAndroid.showWebView " + url); }
 	public static void scheduleNotification(long secondsFromNow, string title, string subtitle, string tickerText)
 	{
-		Console.WriteLine("EtceteraAndroid.scheduleNotification in " + secondsFromNow + "s: " + title + " / " + subtitle);
+		Console.Error.WriteLine("EtceteraAndroid.scheduleNotification in " + secondsFromNow + "s: " + title + " / " + subtitle);
 	}
 }
 
 public class AdMobAndroid
 {
-	public static void setTestDevices(string[] testDevices) { Console.WriteLine("AdMobAndroid.setTestDevices " + string.Join(",", testDevices)); }
-	public static void createBanner(string adUnitId, int bannerType, int placement) { Console.WriteLine("AdMobAndroid.createBanner " + adUnitId + " " + bannerType + " " + placement); }
-	public static void hideBanner(bool shouldHide) { Console.WriteLine("AdMobAndroid.hideBanner " + shouldHide); }
-	public static void destroyBanner() { Console.WriteLine("AdMobAndroid.destroyBanner"); }
-	public static void refreshAd() { Console.WriteLine("AdMobAndroid.refreshAd"); }
+	public static void setTestDevices(string[] testDevices) { Console.Error.WriteLine("AdMobAndroid.setTestDevices " + string.Join(",", testDevices)); }
+	public static void createBanner(string adUnitId, int bannerType, int placement) { Console.Error.WriteLine("AdMobAndroid.createBanner " + adUnitId + " " + bannerType + " " + placement); }
+	public static void hideBanner(bool shouldHide) { Console.Error.WriteLine("AdMobAndroid.hideBanner " + shouldHide); }
+	public static void destroyBanner() { Console.Error.WriteLine("AdMobAndroid.destroyBanner"); }
+	public static void refreshAd() { Console.Error.WriteLine("AdMobAndroid.refreshAd"); }
 }
 
 public enum FacebookSessionDefaultAudience { None, OnlyMe, Friends, Everyone }
@@ -31,7 +31,7 @@ public class FacebookManager
 	public static event Action<string> loginFailedEvent;
 	internal static void LoginFailed(string error)
 	{
-		Console.WriteLine("FacebookManager.loginFailed " + error);
+		Console.Error.WriteLine("FacebookManager.loginFailed " + error);
 		if (loginFailedEvent != null) loginFailedEvent(error);
 	}
 }
@@ -39,8 +39,8 @@ public class FacebookManager
 public class FacebookAndroid
 {
 	const string NoAccount = "no Facebook account is signed in on this device";
-	public static void init(bool printDebugLogs) { Console.WriteLine("FacebookAndroid.init"); }
-	public static void logout() { Console.WriteLine("FacebookAndroid.logout"); }
+	public static void init(bool printDebugLogs) { Console.Error.WriteLine("FacebookAndroid.init"); }
+	public static void logout() { Console.Error.WriteLine("FacebookAndroid.logout"); }
 	public static void loginWithPublishPermissions(string[] permissions) { FacebookManager.LoginFailed(NoAccount); }
 	public static void reauthorizeWithPublishPermissions(string[] permissions, FacebookSessionDefaultAudience audience) { FacebookManager.LoginFailed(NoAccount); }
 	public static List<object> getSessionPermissions() { return new List<object>(); }
@@ -54,7 +54,7 @@ public class GoogleIAB
 
 	public static void purchaseProduct(string sku, string developerPayload)
 	{
-		Console.WriteLine("GoogleIAB.purchaseProduct " + sku);
+		Console.Error.WriteLine("GoogleIAB.purchaseProduct " + sku);
 		if (answerPaid) GoogleIABManager.Answer(sku, developerPayload, "GPA." + Guid.NewGuid().ToString("N"), null);
 		else GoogleIABManager.Answer(sku, developerPayload, null, "unpaid: no payment was made");
 	}

@@ -10,10 +10,19 @@ namespace UnityEngine
     {
         public string name { get; set; }
 
+        static readonly List<GameObject> toDestroy = new List<GameObject>();
+
+        // As in Unity, the object goes at the end of the frame (the player calls EndFrame).
         public static void Destroy(Object obj)
         {
             GameObject go = obj as GameObject;
-            if (go != null) go.destroyed = true;
+            if (go != null) toDestroy.Add(go);
+        }
+
+        public static void EndFrame()
+        {
+            foreach (GameObject go in toDestroy) { go.destroyed = true; GameObject.All.Remove(go); }
+            toDestroy.Clear();
         }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -118,7 +127,7 @@ namespace UnityEngine
     {
         Material[] mats;
         public bool enabled { get; set; } = true;
-        Material[] Mats { get { if (mats == null) { mats = new Material[4]; for (int i = 0; i < mats.Length; i++) mats[i] = new Material(); } return mats; } }
+        Material[] Mats { get { if (mats == null) { mats = new Material[8]; for (int i = 0; i < mats.Length; i++) mats[i] = new Material(); } return mats; } }
         public Material material { get { return Mats[0]; } set { Mats[0] = value; } }
         public Material sharedMaterial { get { return Mats[0]; } set { Mats[0] = value; } }
         public Material[] materials { get { return Mats; } set { mats = value; } }

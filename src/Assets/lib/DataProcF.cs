@@ -340,7 +340,7 @@ public partial class DataProcF : MonoBehaviour{
                     UserInfoF.gFBCupWinTime[UserInfoF.gFBAI, lRan] = (Int64)PubF.ArrayNum(PubF.gArr, lIndex);
                     lIndex++;
                 }else{
-                    lIndex += 5;
+                    lIndex += 4;
                 }
             }
             UserInfoF.gFBCupWinDataGet[UserInfoF.gFBAI] = true;

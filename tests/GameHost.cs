@@ -1,0 +1,58 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+
+// Runs the game as a user runs it: the game server stand-in, then the headless player fed a script of
+// commands (tap, type, wait, look, quit) on a data folder of its own. Both are the built programs.
+public static class GameHost
+{
+	static Process gServer;
+	static readonly string gConfigDir = new DirectoryInfo(AppContext.BaseDirectory).Parent.Name + "/net10.0/";
+	public static readonly string gRoot = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
+
+	static Process Start(string lProgram, string lArgs)
+	{
+		var lInfo = new ProcessStartInfo("dotnet", "\"" + Path.Combine(gRoot, "stubs", lProgram, "bin", gConfigDir, lProgram + ".dll") + "\" " + lArgs)
+		{ RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+		lInfo.Environment["UNITY_QUIET"] = "1";
+		return Process.Start(lInfo);
+	}
+
+	// The game server stand-in on LangF's base port, started once for the test run.
+	public static void EnsureServer()
+	{
+		if (gServer != null) return;
+		gServer = Start("GameServer", "--port " + LangF.gDefaultLoginPort);
+		gServer.OutputDataReceived += (s, e) => { };
+		gServer.BeginOutputReadLine();
+		AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!gServer.HasExited) gServer.Kill(); };
+		for (int lTry = 0; lTry < 100; lTry++)
+		{
+			try { using (new TcpClient("127.0.0.1", LangF.gDefaultLoginPort)) return; }
+			catch (SocketException) { System.Threading.Thread.Sleep(100); }
+		}
+		throw new Exception("the game server stand-in did not start");
+	}
+
+	public static string NewDataDir()
+	{
+		string lDir = Path.Combine(Path.GetTempPath(), "horse-test-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(lDir);
+		return lDir;
+	}
+
+	// Runs the player on lDataDir with the commands, one a line, and gives back all it printed.
+	public static string Play(string lDataDir, params string[] lCommands)
+	{
+		EnsureServer();
+		var lPlayer = Start("Player", "--data \"" + lDataDir + "\"");
+		var lErr = lPlayer.StandardError.ReadToEndAsync();
+		var lOut = lPlayer.StandardOutput.ReadToEndAsync();
+		foreach (string lCommand in lCommands) lPlayer.StandardInput.WriteLine(lCommand);
+		lPlayer.StandardInput.WriteLine("quit");
+		lPlayer.StandardInput.Close();
+		if (!lPlayer.WaitForExit(300000)) { lPlayer.Kill(); throw new TimeoutException("the player did not quit"); }
+		return lOut.Result + lErr.Result;
+	}
+}
