@@ -65,7 +65,7 @@ namespace GameServer
         int nextOnline = 1;
         int[] prizeCats;
         DateTime periodStart;
-        string infoDate, ip = "127.0.0.1";
+        string infoDate, ip = "127.0.0.1", admobId = "a15016e8f8a4d1c", infoLink = "http://127.0.0.1/ihorse/info.php";
 
         void InitGame(IEnumerable<string> keyCodes)
         {
@@ -393,8 +393,8 @@ namespace GameServer
                 var a = new Ans { User = u.Id, Note = note };
                 long add = u.PrizeCredits; u.PrizeCredits = 0;
                 a.Add("", u.Coin, add); Ports(a);
-                a.Add(ip, Rank(u, false), Rank(u, true), u.Id, "", "", "", u.RegInfoCoin, u.RegFBCoin, u.FirstReg, u.PostFB, Stats(u.Champ));
-                a.Add(u.LoginId, u.Password, u.FbId, "", u.PayAmount, infoDate, infoDate, 1, 1, "", 0, 0, 0);
+                a.Add(ip, Rank(u, false), Rank(u, true), u.Id, "", "", admobId, u.RegInfoCoin, u.RegFBCoin, u.FirstReg, u.PostFB, Stats(u.Champ));
+                a.Add(u.LoginId, u.Password, u.FbId, infoLink, u.PayAmount, infoDate, infoDate, 0, 1, "", 0, 0, 0);
                 CupFields(a, u);
                 a.Add(u.Location, u.PaidTrain, u.PaidExtend, u.PaidFire, 1);
                 EventFields(a);
@@ -405,8 +405,8 @@ namespace GameServer
             if (!restore) { u = NewUser(nextUser, "", ""); u.Name = F(f, 8); }
             u.Device = F(f, 3);
             var r = new Ans { Status = restore ? "R" : "N", User = u.Id, Note = "member ID " + u.LoginId };
-            r.Add("", restore ? u.Credits : StartCredits, "", "", u.Id, "", u.RegInfoCoin, u.RegFBCoin, u.FirstReg, u.PostFB); Ports(r);
-            r.Add(ip, u.LoginId, u.Password, u.FbId, "", u.PayAmount, infoDate, infoDate, 1, 1, "");
+            r.Add("", restore ? u.Credits : StartCredits, "", "", u.Id, admobId, u.RegInfoCoin, u.RegFBCoin, u.FirstReg, u.PostFB); Ports(r);
+            r.Add(ip, u.LoginId, u.Password, u.FbId, infoLink, u.PayAmount, infoDate, infoDate, 0, 1, "");
             if (restore)
             {
                 r.Add(Name(u), u.Coin, Stats(u.Rec), Stats(u.Champ), u.Save);

@@ -729,6 +729,7 @@ public partial class HorseInfoF : MonoBehaviour
             {
                 NewPlayerPrefs.SetString("Testing", "Testing");
                 HorseInfoF.DataSave();
+                PubF.gArr = PubF.getData2(PubF.DecodeStr(NewPlayerPrefs.GetString("HorseData", string.Empty)), PubF.gSep);
             }
             catch (Exception)
             {
