@@ -254,7 +254,7 @@ static class Player
                     string rest = cmd.Length > verb.Length ? cmd.Substring(verb.Length).Trim() : "";
                     if (verb == "quit") break;
                     else if (verb == "look") Look();
-                    else if (verb == "type") TypeText(rest);
+                    else if (verb == "type") { if (TypeText(rest)) current = "type"; }
                     else if (verb == "wait")
                     {
                         float s;
@@ -288,6 +288,7 @@ static class Player
             last = now;
             Frame(dt, held, up, mouse);
 
+            if (current == "type") { TouchScreenKeyboard.current.done = true; TouchScreenKeyboard.current.active = false; current = null; }
             if (current == "tap" && ++tapFrame >= 7) current = null;
             if (current == "wait" && (waitLeft -= dt) <= 0f) current = null;
 
@@ -302,13 +303,13 @@ static class Player
 
     // ---- commands ----
 
-    static void TypeText(string text)
+    // The text shows in the open keyboard for one frame (as typed), then Done is pressed.
+    static bool TypeText(string text)
     {
         TouchScreenKeyboard k = TouchScreenKeyboard.current;
-        if (k == null) { output.WriteLine("(no keyboard open)"); return; }
+        if (k == null) { output.WriteLine("(no keyboard open)"); return false; }
         k.text = text;
-        k.done = true;
-        k.active = false;
+        return true;
     }
 
     static void Look()
