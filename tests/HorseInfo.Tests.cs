@@ -42,8 +42,14 @@ public class HorseInfoTests
 		Assert.Equal(new[] { lTwo[1] }, Names(lLooks[4]));
 		Assert.Contains("label \"1\" 553 2 ", lLooks[4]);
 
-		string lThird = GameHost.Play(lData, "wait 4", "tap 540 21", "wait 1", "look");
-		Assert.Equal(new[] { lTwo[1] }, Names(After(lThird, "\nscene HorseInfo")));
+		// the list after a restart; rename the horse on its detail panel with the keyboard; the new name is kept
+		string lThird = GameHost.Play(lData, "wait 4", "tap 540 21", "wait 1", "look", "tap 790 140", "wait 1", "tap 585 152", "wait 1",
+			"tap 280 34", "wait 1", "type Lightning", "wait 1", "look");
+		lLooks = lThird.Split("\nscene HorseInfo");
+		Assert.Equal(new[] { lTwo[1] }, Names(lLooks[1]));
+		Assert.Contains("label \"Lightning\" 0 14 ", lLooks[2]);
+		string lFourth = GameHost.Play(lData, "wait 4", "tap 790 140", "wait 1", "tap 585 152", "wait 1", "look");
+		Assert.Contains("label \"Lightning\" 0 14 ", lFourth);
 	}
 }
 
