@@ -254,7 +254,7 @@ static class Player
                     string rest = cmd.Length > verb.Length ? cmd.Substring(verb.Length).Trim() : "";
                     if (verb == "quit") break;
                     else if (verb == "look") Look();
-                    else if (verb == "type") TypeText(rest);
+                    else if (verb == "type") { if (TypeText(rest)) current = "type"; }
                     else if (verb == "wait")
                     {
                         float s;
@@ -289,6 +289,7 @@ static class Player
             Frame(dt, held, up, mouse);
 
             if (current == "tap" && ++tapFrame >= 7) current = null;
+            if (current == "type") { current = null; if (TouchScreenKeyboard.current != null) { TouchScreenKeyboard.current.done = true; TouchScreenKeyboard.current.active = false; } }
             if (current == "wait" && (waitLeft -= dt) <= 0f) current = null;
 
             double spare = 1.0 / FramesPerSecond - (clock.Elapsed.TotalSeconds - now);
@@ -302,13 +303,13 @@ static class Player
 
     // ---- commands ----
 
-    static void TypeText(string text)
+    // As on a device: the text shows in the open keyboard for a frame, then Done closes it.
+    static bool TypeText(string text)
     {
         TouchScreenKeyboard k = TouchScreenKeyboard.current;
-        if (k == null) { output.WriteLine("(no keyboard open)"); return; }
+        if (k == null) { output.WriteLine("(no keyboard open)"); return false; }
         k.text = text;
-        k.done = true;
-        k.active = false;
+        return true;
     }
 
     static void Look()
