@@ -66,6 +66,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         static Dictionary<string, string> prefs;
+        static string loadedFrom;
         static bool dirty;
         static string FilePath { get { return Path.Combine(Application.persistentDataPath ?? ".", "playerprefs.txt"); } }
 
@@ -73,8 +74,9 @@ namespace UnityEngine
         {
             get
             {
-                if (prefs != null) return prefs;
+                if (prefs != null && loadedFrom == FilePath) return prefs;   // a new data folder is a new device
                 prefs = new Dictionary<string, string>();
+                loadedFrom = FilePath;
                 if (File.Exists(FilePath))
                     foreach (string line in File.ReadAllLines(FilePath, Encoding.UTF8))
                     {
