@@ -41,3 +41,32 @@ public class KeyCodeTests
 		Assert.Contains("label \"2\" 861 376 93 35", lOut);                      // the gift horse in the stable: two horses
 	}
 }
+
+// The buy button's stable-space check, as BuyHorse's MouseUp takes a tap (a full stable is out of a short player run's reach).
+[Collection("InProcessGame")]
+public class BuyHorseCheckTests
+{
+	static BuyHorseF TapBuy(int lHorses)
+	{
+		var lScreen = new BuyHorseF();
+		lScreen.Init_Button();
+		HorseInfoF.gCoin = 3; HorseInfoF.gUserNoofHorse = lHorses;
+		BuyHorseF.gBuyHorseScreen = 0; BuyHorseF.gBuyHorseStatus = 0; MsgBoxF.gMessageMode = 0; MsgBoxF.gMessage[1] = string.Empty; PubF.gButUpLastStr = string.Empty;
+		UnityEngine.Input.BeginFrame(false, true);
+		UnityEngine.Event.current.mousePosition = new UnityEngine.Vector2(595, 506);
+		lScreen.MouseUp();
+		return lScreen;
+	}
+
+	[Fact]
+	public void AFullStableGetsTheCodesMessageAndNoPurchase()
+	{
+		HorseInfoF.ChangeLang();
+		new UnityEngine.GameObject("AudioChannel");
+		SoundF.Prepare_AudioChannel(1);
+		Assert.Equal(0f, TapBuy(50).lBUPBuyHorse);                              // no B01
+		Assert.Equal(TxtF.MSG_NoSpace, MsgBoxF.gMessage[1]);
+		Assert.NotEqual(0f, TapBuy(49).lBUPBuyHorse);                           // one place left: B01 goes
+		Assert.Equal(string.Empty, MsgBoxF.gMessage[1]);
+	}
+}
