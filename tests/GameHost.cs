@@ -19,7 +19,8 @@ public static class GameHost
 		return Process.Start(lInfo);
 	}
 
-	// The game server stand-in on LangF's base port, started once for the test run.
+	// The game server stand-in on LangF's base port, started once for the test run (tests in parallel call it at once).
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public static void EnsureServer()
 	{
 		if (gServer != null) return;
