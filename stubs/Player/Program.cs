@@ -288,8 +288,8 @@ static class Player
             last = now;
             Frame(dt, held, up, mouse);
 
-            if (current == "type") { TouchScreenKeyboard.current.done = true; TouchScreenKeyboard.current.active = false; current = null; }
             if (current == "tap" && ++tapFrame >= 7) current = null;
+            if (current == "type") { current = null; if (TouchScreenKeyboard.current != null) { TouchScreenKeyboard.current.done = true; TouchScreenKeyboard.current.active = false; } }
             if (current == "wait" && (waitLeft -= dt) <= 0f) current = null;
 
             double spare = 1.0 / FramesPerSecond - (clock.Elapsed.TotalSeconds - now);
