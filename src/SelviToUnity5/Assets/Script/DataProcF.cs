@@ -84,6 +84,7 @@ public partial class DataProcF : MonoBehaviour
             else
             {
                 HorseInfoF.getHorseFromCheckStr(HorseInfoF.gCurHORNo);
+                HorseInfoF.gHORHorseChampType[HorseInfoF.gCurHORNo] = f;
                 HorseInfoF.gHORHorseChampStr1[HorseInfoF.gCurHORNo] = g;
                 HorseInfoF.gHORHorseChampStr2[HorseInfoF.gCurHORNo] = h;
                 HorseInfoF.gHORHorseChampStr3[HorseInfoF.gCurHORNo] = i;

@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using Xunit;
+
+// The race scene: an AI-ridden race run to the result and back to HorseInfo; the rules the result rests on.
+public class RaceTests
+{
+	[Fact]
+	public void AnAIRiddenRaceRunsToTheResultAndClosesToHorseInfo()
+	{
+		var lCmds = RaceListTests.ToRaceCard();
+		lCmds.AddRange(new[] { "tap 875 51", "wait 5", "tap 875 41", "wait 48", "look", "tap 887 51", "wait 3", "look" });
+		string lOut = GameHost.Play(GameHost.NewDataDir(), lCmds.ToArray());
+		int lResult = lOut.IndexOf("tex RS_result_bg1");
+		Assert.True(lResult > 0, lOut);
+		string lTable = lOut.Substring(lResult);
+		Assert.Contains("tex RS_WIN_sign 14 151", lTable);                    // the winner's row
+		Assert.Contains("label \"HeadlessPlayer\" 421 ", lTable);             // the own horse's row, its place
+		Assert.Contains("label \"Rating\"", lTable);                          // RaceFinishProc's new rating
+		Assert.Contains("scene HorseInfo", lTable);                           // close
+	}
+
+	[Fact]
+	public void ARaceLeftUnfinishedCountsAsALossOnTheNextStart()
+	{
+		string lData = GameHost.NewDataDir();
+		var lCmds = RaceListTests.ToRaceCard();
+		lCmds.AddRange(new[] { "tap 875 51", "wait 3" });
+		Assert.Contains("scene PlayGround_HK_SaiTin", GameHost.Play(lData, lCmds.ToArray()));
+		string lNext = GameHost.Play(lData, "wait 4", "tap 911 40", "wait 3", "look");
+		Assert.Contains("label \"1\" 747 470 70 36", lNext);                  // UserInfo: the trainer's losses
+	}
+
+	static MainF NewFinish(int lDistance)
+	{
+		RunV.gRacDistance = lDistance;
+		RunV.gRacStatus = 8;
+		RunV.gRacTempResult = 0;
+		for (int i = 0; i <= RunV.gNoofRacingHorse; i++)
+		{
+			RunV.gRacRunResult[i] = 0; RunV.gRacRunTime[i] = 0; RunV.gRacRunHor[i] = 0;
+			RunV.gRacRunWinDistance[i] = 0; RunV.gRacRunFinish[i] = false;
+		}
+		return new MainF();
+	}
+
+	[Fact]
+	public void HorsesPastTheLineAreRankedByTimeAndTiesGetAHundredthEach()
+	{
+		MainF lMain = NewFinish(1000);
+		for (int i = 1; i <= 8; i++)
+		{
+			RunV.gRacRunResult[i] = i; RunV.gRacRunFinish[i] = true;
+			RunV.gRacRunHor[i] = (1000 + 21) * 100; RunV.gRacRunTime[i] = 5800 + i * 10;
+		}
+		RunV.gRacRunTime[2] = RunV.gRacRunTime[3] = RunV.gRacRunTime[1];   // a dead heat of the first three
+		lMain.StartCalRunning();
+		Assert.Equal(9, RunV.gRacStatus);
+		Assert.Equal(5810, RunV.gRacRunTime[1]);
+		Assert.Equal(5810, RunV.gRacRunTime[2]);
+		Assert.Equal(5811, RunV.gRacRunTime[3]);                           // the third is moved behind
+		Assert.Equal(1, RunV.gRacRunWinDistance[2]);
+	}
+
+	[Fact]
+	public void AfterThreeFinishersTheSlowOnesArePlacedInTurnWhenTheTimeRunsOut()
+	{
+		MainF lMain = NewFinish(1000);
+		for (int i = 1; i <= 3; i++) { RunV.gRacRunResult[i] = i; RunV.gRacRunFinish[i] = true; RunV.gRacRunTime[i] = 5800 + i; }
+		RunV.gRacRunTime[3] = RunV.gRacLastTime + 1;
+		lMain.StartCalRunning();
+		Assert.Equal(9, RunV.gRacStatus);
+		for (int lPlace = 4; lPlace <= 8; lPlace++)
+		{
+			Assert.Equal(lPlace, RunV.gRacRunResult[lPlace]);
+			Assert.Equal(-lPlace, RunV.gRacRunTime[lPlace]);
+		}
+		Assert.Equal(9999, RunV.gRacRunWinDistance[3]);
+	}
+}
+
+// D02's answer: the horse-champion type and strings are kept on the horse that ran.
+public class RaceResultAnswerTests
+{
+	[Fact]
+	public void TheResultAnswerKeepsTheHorseChampionTypeAndPoints()
+	{
+		HorseInfoF.gCurHORNo = 1;
+		MainF.gWinActualCredits = 0;
+		string s = PubF.gSep;
+		string lData = "" + s + s + s + s + s + s + "0" + s + "0" + s + s + s + "9" + s + "0512" + s;   // status "", a0-a10
+		for (int i = 11; i <= 17; i++) lData += s;
+		DataProcF.Result_UserRaceResult(lData);
+		Assert.Equal(9, HorseInfoF.gHORHorseChampType[1]);
+		Assert.Equal("0512", HorseInfoF.gHORHorseChampStr1[1]);
+	}
+}

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using Xunit;
+
+// RaceList and RaceCard: from HorseInfo's race button to a registered race's card.
+public class RaceListTests
+{
+	// From the start to the card: race button (the "not well-prepared" box: yes), G3, every row's register
+	// button in turn (a row of another distance does nothing), yes, an AI jockey, the first jockey offered.
+	public static List<string> ToRaceCard()
+	{
+		var lCmds = new List<string> { "wait 4", "tap 750 510", "wait 1", "tap 428 390", "wait 1", "tap 600 514", "wait 3",
+			"tap 794 48", "wait 1", "tap 600 514", "wait 3", "tap 223 141", "wait 1" };
+		for (int lRow = 0; lRow < 4; lRow++) lCmds.AddRange(new[] { "tap 768 " + (102 + lRow * 70), "wait 1", "tap 600 514", "wait 2" });
+		lCmds.AddRange(new[] { "tap 521 299", "wait 3", "look", "tap 426 254", "wait 3" });
+		return lCmds;
+	}
+
+	[Fact]
+	public void RegisteringTakesTheFeeAndTheCardShowsTheEightRunners()
+	{
+		var lCmds = ToRaceCard();
+		lCmds.AddRange(new[] { "look", "tap 389 124", "wait 1", "look" });
+		string lOut = GameHost.Play(GameHost.NewDataDir(), lCmds.ToArray());
+		int lCard = lOut.IndexOf("\nscene RaceCard\n");
+		Assert.True(lCard > 0, lOut);
+		Assert.Contains("label \"Jockey Fee\"", lOut.Substring(0, lCard));     // the jockey list, after D01
+		Assert.Contains("label \"1990\"", lOut.Substring(0, lCard));           // 2000 less the G3 entry fee 10
+		string lFirst = lOut.Substring(lCard, lOut.LastIndexOf("\nscene RaceCard\n") - lCard);
+		for (int lNo = 1; lNo <= 8; lNo++) Assert.Contains("label \"" + lNo + "\" 6 " + (151 + (lNo - 1) * 51) + " 51 51", lFirst);
+		Assert.Contains("label \"HeadlessPlayer\"", lFirst);                   // the trainer's name on the own horse
+		Assert.Contains("label \"Trainer\" 365 98", lFirst);
+		Assert.Contains("label \"Jockey\" 365 98", lOut.Substring(lOut.LastIndexOf("\nscene RaceCard\n")));  // the change button
+	}
+
+	[Fact]
+	public void ClassGatingFollowsWinsPointsAndG1Wins()
+	{
+		var lList = new RaceListF();
+		HorseInfoF.gCurHORNo = 1;
+		HorseInfoF.gHORFirst[1] = 0; HorseInfoF.gHORPoint[1] = 150; HorseInfoF.gHORG1[1] = 0;
+		Assert.True(lList.CheckRegisterClass(6, 0));
+		Assert.False(lList.CheckRegisterClass(7, 0));     // G2 needs a win
+		HorseInfoF.gHORFirst[1] = 3; HorseInfoF.gHORPoint[1] = 99;
+		Assert.True(lList.CheckRegisterClass(7, 0));
+		Assert.False(lList.CheckRegisterClass(8, 0));     // G1 needs 3 wins and 100 points
+		HorseInfoF.gHORPoint[1] = 100;
+		Assert.True(lList.CheckRegisterClass(8, 0));
+		Assert.False(lList.CheckRegisterClass(8, 1));     // INT needs a G1 win and 130 points
+		HorseInfoF.gHORG1[1] = 1; HorseInfoF.gHORPoint[1] = 130;
+		Assert.True(lList.CheckRegisterClass(8, 1));
+	}
+
+	[Fact]
+	public void RaceConditionRefusesAnotherDistanceAndUnmetConditions()
+	{
+		var lList = new RaceListF();
+		HorseInfoF.gCurHORNo = 1;
+		HorseInfoF.gHORDistance[1] = 1200; HorseInfoF.gHORPoint[1] = 90; HorseInfoF.gHORG3[1] = 0;
+		Assert.Equal(0, lList.RaceCondition(1000, 6, ""));
+		Assert.Equal(2, lList.RaceCondition(1400, 6, ""));
+		HorseInfoF.gHORDistance[1] = 1800; HorseInfoF.gHORAge[1] = 4; HorseInfoF.gHORRunDerby[1] = 0;
+		Assert.Equal(0, lList.RaceCondition(1650, 6, ""));
+		Assert.Equal(1, lList.RaceCondition(1200, 6, ""));
+		Assert.Equal(10, lList.RaceCondition(1800, 8, "100R/"));
+		Assert.Equal(12, lList.RaceCondition(1800, 7, "A4/1G3/"));
+	}
+}
