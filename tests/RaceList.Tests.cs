@@ -16,20 +16,31 @@ public class RaceListTests
 	}
 
 	[Fact]
-	public void RegisteringTakesTheFeeAndTheCardShowsTheEightRunners()
+	public void RegisteringTakesTheFeeAndTheCardShowsTheRunnersTogglesNamesAndKeepsTactics()
 	{
 		var lCmds = ToRaceCard();
 		lCmds.AddRange(new[] { "look", "tap 389 124", "wait 1", "look" });
+		// the AI tactics editor: opened by the AI button on the own horse's row (tapped on every row), set, OK, opened again
+		for (int lPass = 0; lPass < 2; lPass++)
+		{
+			for (int lRow = 0; lRow < 8; lRow++) lCmds.AddRange(new[] { "tap 800 " + (178 + lRow * 51), "wait 0.7" });
+			if (lPass == 0) lCmds.AddRange(new[] { "tap 412 178", "wait 0.7", "tap 514 535", "wait 0.7", "tap 616 127", "wait 1" });
+		}
+		lCmds.Add("look");
 		string lOut = GameHost.Play(GameHost.NewDataDir(), lCmds.ToArray());
 		int lCard = lOut.IndexOf("\nscene RaceCard\n");
 		Assert.True(lCard > 0, lOut);
 		Assert.Contains("label \"Jockey Fee\"", lOut.Substring(0, lCard));     // the jockey list, after D01
 		Assert.Contains("label \"1990\"", lOut.Substring(0, lCard));           // 2000 less the G3 entry fee 10
-		string lFirst = lOut.Substring(lCard, lOut.LastIndexOf("\nscene RaceCard\n") - lCard);
+		string lFirst = lOut.Substring(lCard, lOut.IndexOf("\nscene RaceCard\n", lCard + 1) - lCard);
 		for (int lNo = 1; lNo <= 8; lNo++) Assert.Contains("label \"" + lNo + "\" 6 " + (151 + (lNo - 1) * 51) + " 51 51", lFirst);
 		Assert.Contains("label \"HeadlessPlayer\"", lFirst);                   // the trainer's name on the own horse
 		Assert.Contains("label \"Trainer\" 365 98", lFirst);
-		Assert.Contains("label \"Jockey\" 365 98", lOut.Substring(lOut.LastIndexOf("\nscene RaceCard\n")));  // the change button
+		string lLast = lOut.Substring(lOut.LastIndexOf("\nscene RaceCard\n"));
+		Assert.Contains("tex RD_panel_btn_selecting_light 362 154", lLast);   // first 400 m: the second choice, kept
+		Assert.Contains("tex RD_panel_btn_selecting_light 464 511", lLast);   // last 100 m: the third choice, kept
+		string lToggled = lOut.Substring(0, lOut.LastIndexOf("\nscene RaceCard\n"));
+		Assert.Contains("label \"Jockey\" 365 98", lToggled.Substring(lToggled.LastIndexOf("\nscene RaceCard\n")));  // the change button
 	}
 
 	[Fact]
@@ -63,5 +74,18 @@ public class RaceListTests
 		Assert.Equal(1, lList.RaceCondition(1200, 6, ""));
 		Assert.Equal(10, lList.RaceCondition(1800, 8, "100R/"));
 		Assert.Equal(12, lList.RaceCondition(1800, 7, "A4/1G3/"));
+	}
+
+	[Fact]
+	public void ASaveChainRefusalOfD01ShowsTheSaveErrorAndRegistersNothing()
+	{
+		HorseInfoF.gCurHORNo = 1;
+		HorseInfoF.gHORisRacing[1] = 0;
+		MsgBoxF.gMessageMode = 0;
+		DataProcF.Result_CheckDataSave("E" + PubF.gSep + "2" + PubF.gSep);
+		Assert.Equal(1, MsgBoxF.gMessageMode);
+		Assert.Equal(TxtF.MSG_DataSaveError, MsgBoxF.gMessage[1]);
+		Assert.Equal(0, HorseInfoF.gHORisRacing[1]);
+		MsgBoxF.gMessageMode = 0;
 	}
 }
