@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // The race scene: an AI-ridden race run to the result and back to HorseInfo; the rules the result rests on.
@@ -8,7 +9,8 @@ public class RaceTests
 	public void AnAIRiddenRaceRunsToTheResultAndClosesToHorseInfo()
 	{
 		var lCmds = RaceListTests.ToRaceCard();
-		lCmds.AddRange(new[] { "tap 875 51", "wait 5", "tap 875 41", "wait 48", "look", "tap 887 51", "wait 3", "look" });
+		lCmds.AddRange(new[] { "tap 875 51", "wait 5", "tap 875 41", "wait 48", "look", "tap 887 51", "wait 3", "look",
+			"tap 794 141", "wait 1", "tap 585 152", "wait 1", "tap 253 512", "wait 1", "look" });   // detail, close the ad, page 2
 		string lOut = GameHost.Play(GameHost.NewDataDir(), lCmds.ToArray());
 		int lResult = lOut.IndexOf("tex RS_result_bg1");
 		Assert.True(lResult > 0, lOut);
@@ -17,6 +19,10 @@ public class RaceTests
 		Assert.Contains("label \"HeadlessPlayer\" 421 ", lTable);             // the own horse's row, its place
 		Assert.Contains("label \"Rating\"", lTable);                          // RaceFinishProc's new rating
 		Assert.Contains("scene HorseInfo", lTable);                           // close
+		int lRaces = 0;                                                       // the record: 1st, 2nd, 3rd, lost
+		foreach (int lX in new[] { 39, 120, 195, 269 })
+			lRaces += int.Parse(Regex.Match(lTable, "label \"(\\d+)\" " + lX + " 61 30 26").Groups[1].Value);
+		Assert.Equal(1, lRaces);
 	}
 
 	[Fact]
