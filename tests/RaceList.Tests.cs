@@ -88,4 +88,44 @@ public class RaceListTests
 		Assert.Equal(0, HorseInfoF.gHORisRacing[1]);
 		MsgBoxF.gMessageMode = 0;
 	}
+
+	[Fact]
+	public void R11GivesTheWaitAndStandOrFallsBackToSinglePlay()
+	{
+		string s = PubF.gSep;
+		RaceListF.gFindPlayer = true; RaceListF.gStartRaceCard = false;
+		DataProcF.Result_OnlineRacingAI("" + s + "" + s + "15" + s + "3" + s + "7" + s + "0123" + s);
+		Assert.Equal(15000, RaceListF.gServerSec);                   // ms until R12
+		Assert.Equal(3, RaceListF.gServerStandNo);
+		Assert.Equal("7", RaceListF.gServerRaceNo);
+		Assert.True(RaceListF.gFindPlayer);
+		ComHorseF.LoadComHorse(); ComHorseF.LoadComJockey(); ComHorseF.LoadComShirt(); ComHorseF.LoadRaceList();
+		HorseInfoF.gCurHORNo = 1; HorseInfoF.gHORDistance[1] = 1600;
+		RunV.gRacNo = 36; RunV.gRacClass = 8; RunV.gRacINT = 0; RunV.gRaceListSelectJockeyAI = 1;
+		DataProcF.Result_OnlineRacingAI("C" + s);                   // no answer: a single-play race
+		Assert.False(RaceListF.gFindPlayer);
+		Assert.True(RaceListF.gStartRaceCard);
+		Assert.False(RunV.gOnlineRun);
+		Assert.Equal(1600, RunV.gRacDistance);
+		RaceListF.gStartRaceCard = false;
+	}
+
+	[Fact]
+	public void R12StartsTheOnlineRaceWithTheOwnHorseOnItsStand()
+	{
+		string s = PubF.gSep;
+		ComHorseF.LoadComHorse(); ComHorseF.LoadComJockey(); ComHorseF.LoadComShirt(); ComHorseF.LoadRaceList();
+		HorseInfoF.gCurHORNo = 1; HorseInfoF.gUserID = 42; HorseInfoF.gHORName[1] = "Own"; HorseInfoF.gHORDistance[1] = 1600;
+		RunV.gRacNo = 36; RunV.gRacClass = 8; RunV.gRacINT = 0; RunV.gRaceListSelectJockeyAI = 1;
+		RaceListF.gServerStandNo = 3; RaceListF.gFindPlayer = true;
+		string lReply = "" + s;
+		for (int lStand = 1; lStand <= 8; lStand++) lReply += (lStand == 3 ? "42" + s + HorseInfoF.getOnlineHorseStr() : "0" + s) + s;
+		DataProcF.Result_OnlineRaceCardAI(lReply);
+		Assert.True(RunV.gOnlineRun);
+		Assert.True(RaceListF.gStartRaceCard);
+		Assert.Equal(3, RunV.gRacUserControlHorse);
+		Assert.Equal(42, RunV.gRacUserID[3]);
+		Assert.Equal(0, RunV.gRacUserID[1]);
+		RaceListF.gStartRaceCard = false; RunV.gOnlineRun = false;
+	}
 }
