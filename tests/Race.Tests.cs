@@ -92,6 +92,8 @@ public class RaceResultAnswerTests
 	{
 		HorseInfoF.gCurHORNo = 1;
 		MainF.gWinActualCredits = 0;
+		HorseInfoF.gSaveHorseKey[1] = HorseInfoF.genSaveKey();               // the keys its save writes under
+		HorseInfoF.gSaveSecurityKey = HorseInfoF.genSaveKey();
 		string s = PubF.gSep;
 		string lData = "" + s + s + s + s + s + s + "0" + s + "0" + s + s + s + "9" + s + "0512" + s;   // status "", a0-a10
 		for (int i = 11; i <= 17; i++) lData += s;
