@@ -177,21 +177,18 @@ namespace GameServer
         {
             int port = DefaultPort;
             IEnumerable<string> codes = null;
-            double minutes = 0;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--port" && i + 1 < args.Length) port = int.Parse(args[++i]);
                 else if (args[i] == "--keycodes" && i + 1 < args.Length) codes = args[++i].Split(',');
-                else if (args[i] == "--clock" && i + 1 < args.Length) minutes = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
                 else
                 {
-                    Console.WriteLine("usage: GameServer [--port N] [--keycodes CODE[:catalogueNo],...] [--clock MINUTES]");
+                    Console.WriteLine("usage: GameServer [--port N] [--keycodes CODE[:catalogueNo],...]");
                     Console.WriteLine("  stands in for the game's server on 127.0.0.1 ports N..N+9 (default " + DefaultPort + ")");
                     return args[i] == "--help" || args[i] == "-h" ? 0 : 2;
                 }
             }
             var server = new Server(codes);
-            if (minutes != 0) server.Clock = () => DateTime.Now.AddMinutes(minutes);   // game time that far on from the schedule's start
             try { server.Start(port); }
             catch (SocketException e)
             {
