@@ -131,4 +131,32 @@ public class HorseInfoRuleTests
 		Assert.Equal(1, HorseInfoF.gHORStatus[1]);
 		Assert.Equal(TxtF.MSG_NameLength, MsgBoxF.gMessage[1]);
 	}
+
+	// a tap at X,Y as the horse screen's MouseUp takes it
+	void Tap(float lX, float lY)
+	{
+		PubF.gButUpLastStr = string.Empty;
+		UnityEngine.Input.BeginFrame(false, true);
+		UnityEngine.Event.current.mousePosition = new UnityEngine.Vector2(lX, lY);
+		gScreen.MouseUp();
+	}
+
+	[Fact]
+	public void TheHorseListPagesTenHorsesAtATime()
+	{
+		new UnityEngine.GameObject("AudioChannel");
+		SoundF.Prepare_AudioChannel(1);
+		gScreen.Init_Button();
+		HorseInfoF.gUserNoofHorse = 12;
+		HorseInfoF.gHorseListScreen = 1;
+		HorseInfoF.gHorseListStartNo = 1;
+		Tap(669, 486);                                    // page down
+		Assert.Equal(11, HorseInfoF.gHorseListStartNo);
+		Assert.Equal(11, HorseInfoF.gCurHORNo);
+		Tap(669, 486);                                    // no third page
+		Assert.Equal(11, HorseInfoF.gHorseListStartNo);
+		Tap(416, 486);                                    // page up
+		Assert.Equal(1, HorseInfoF.gHorseListStartNo);
+		Assert.Equal(1, HorseInfoF.gCurHORNo);
+	}
 }
