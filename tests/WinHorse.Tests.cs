@@ -4,8 +4,8 @@ using Xunit;
 // Win Horse, from UserInfo's group champion button: the schedule (W01) and registering a horse (W02).
 public class WinHorseTests
 {
-	// A new user tries the two open tournaments (Mile Cup 1600 m, Sprint Express 1200 m) with the starter horse.
-	const string TryBoth = "|tap 700 205|wait 2|tap 785 115|wait 1|tap 400 105|wait 1|look|tap 600 514|wait 1.5|look|tap 740 515|wait 1"
+	// A new user opens the rules (a web view), then tries the two open tournaments (Mile Cup 1600 m, Sprint Express 1200 m) with the starter horse.
+	const string TryBoth = "|tap 700 205|wait 2|tap 911 106|wait 0.5|tap 785 115|wait 1|tap 400 105|wait 1|look|tap 600 514|wait 1.5|look|tap 740 515|wait 1"
 		+ "|tap 910 40|wait 1|tap 785 161|wait 1|tap 400 105|wait 1|look|tap 600 514|wait 1.5|look";
 
 	[Fact]
@@ -22,6 +22,7 @@ public class WinHorseTests
 		int lAt = lLooks[2].Contains("Register Horse  (") ? 1 : 3;
 		Assert.Contains("Confirm register ?", lLooks[lAt]);
 		Assert.Contains("label \"1800\" 865 531", lLooks[lAt + 1]);         // 2000 less the 200 fee
+		Assert.Contains("EtceteraAndroid.showWebView http://127.0.0.1/ihorse/info.php?mod=rule&rule=1", lLooks[lLooks.Length - 1]);
 		if (lAt == 1) Assert.Contains("Horse have registered Horse International Races", lLooks[3]);   // one horse a tournament
 		else Assert.Contains("Horse's distance not match", lLooks[1]);
 	}
