@@ -3,10 +3,11 @@ using System.Threading;
 using Xunit;
 
 // The client's own request path (DataProcF → NetF → DataProcess → Result_*) against the game server stand-in.
+[Collection("InProcessGame")]
 public class GameServerTests
 {
 	// As DataProcF.Connect_Process does: send, let NetF's Update drive the socket, then DataProcess.
-	static int Request(string lType, Action lSend)
+	public static int Request(string lType, Action lSend)
 	{
 		DataProcF.gConnectType = lType;
 		lSend();
@@ -21,8 +22,8 @@ public class GameServerTests
 		return lError;
 	}
 
-	[Fact]
-	public void LoginAsANewUserThenAsTheKnownUser()
+	// A new device's first load, as HorseInfo's Init does it
+	public static void NewDevice()
 	{
 		GameHost.EnsureServer();
 		UnityEngine.Application.persistentDataPath = GameHost.NewDataDir();
@@ -30,6 +31,12 @@ public class GameServerTests
 		HorseInfoF.getSetting();
 		HorseInfoF.getUIKey();
 		HorseInfoF.ChangeLang();
+	}
+
+	[Fact]
+	public void LoginAsANewUserThenAsTheKnownUser()
+	{
+		NewDevice();
 		Assert.Equal(0, Request("U01", DataProcF.UserLogin));
 		long lUserID = HorseInfoF.gUserID;
 		Assert.True(lUserID > 0);

@@ -1,5 +1,3 @@
-using System;
-using System.Threading;
 using Xunit;
 
 // The Shop's packs: P01 → the billing plug-in → New_ResultLogger → PurchaseFinished, then P02 and U02 when paid.
@@ -24,48 +22,29 @@ public class ShopTests
 [Collection("InProcessGame")]
 public class ShopPaidTests
 {
-	// As DataProcF.Connect_Process does: send, let NetF's Update drive the socket, then DataProcess.
-	static void Request(string lType, Action lSend)
-	{
-		DataProcF.gConnectType = lType;
-		lSend();
-		var lNet = new NetF();
-		for (var lStart = DateTime.Now; NetF.gNetStatus != 0 && (DateTime.Now - lStart).TotalSeconds < 20; Thread.Sleep(10))
-		{
-			UnityEngine.Time.deltaTime = 0.01f;
-			lNet.Update();
-		}
-		DataProcF.DataProcess(lType, NetF.gNetError);
-	}
-
 	[Fact]
 	public void APaidPackIsConfirmedAndDelivered()
 	{
-		GameHost.EnsureServer();
-		UnityEngine.Application.persistentDataPath = GameHost.NewDataDir();
-		ComHorseF.LoadComShirt(); ComHorseF.LoadComHorse(); ComHorseF.LoadComJockey(); ComHorseF.LoadRaceList();
-		HorseInfoF.getSetting();
-		HorseInfoF.getUIKey();
-		HorseInfoF.ChangeLang();
+		GameServerTests.NewDevice();
 		new UnityEngine.GameObject("AudioChannel");                             // the scene's, for the coin sound on delivery
 		SoundF.Prepare_AudioChannel(1);
-		Request("U01", DataProcF.UserLogin);
+		GameServerTests.Request("U01", DataProcF.UserLogin);
 		GoogleIAB.AnswerPaidForTest(true);
 		try
 		{
 			BuyProcessF.BuyItemPrepare(1);
-			Request("P01", DataProcF.BuyItemPrepare);
+			GameServerTests.Request("P01", DataProcF.BuyItemPrepare);
 			Assert.Equal(5, New_ResultLogger.gInAppStatus);
 			BuyProcessF.PurchaseFinished();
 			Assert.Equal(InAppF.gBuyRndNo, InAppF.gBuyPayload);
 			BuyProcessF.ConfirmPayment();
-			Request("P02", DataProcF.BuyItemConfirm);
+			GameServerTests.Request("P02", DataProcF.BuyItemConfirm);
 			Assert.Equal(InAppStatus.Finish_Payment, InAppF.gBuyStatus);
-			Request("U02", DataProcF.RefreshUser);
+			GameServerTests.Request("U02", DataProcF.RefreshUser);
 			Assert.Equal(2000 + 125 * 2, HorseInfoF.gCredits);
 			Assert.Equal(TxtF.MSG_BuySuccess, MsgBoxF.gMessage[1]);
-			Request("P02", DataProcF.BuyItemConfirm);                          // the same order again: refused, nothing more
-			Request("U02", DataProcF.RefreshUser);
+			GameServerTests.Request("P02", DataProcF.BuyItemConfirm);                          // the same order again: refused, nothing more
+			GameServerTests.Request("U02", DataProcF.RefreshUser);
 			Assert.Equal(2000 + 125 * 2, HorseInfoF.gCredits);
 		}
 		finally { GoogleIAB.AnswerPaidForTest(false); }
