@@ -20,7 +20,6 @@ public class InAppF : MonoBehaviour
 
 	public static void StartInApp(string lProduct, int lQuantity, bool lConsume)
 	{
-		gBuyStatus = 3;
 		New_ResultLogger.gInAppStatus = 0;
 		New_ResultLogger.gInAppError = 0;
 		GoogleIAB.purchaseProduct(lProduct, gInAppAndroidPayLoad);
