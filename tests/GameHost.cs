@@ -21,19 +21,31 @@ public static class GameHost
 
 	// The game server stand-in on LangF's base port, started once for the test run (tests in parallel call it at once).
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public static void EnsureServer()
+	public static void EnsureServer() { if (gServer == null) StartServer(""); }
+
+	// A fresh game server stand-in, its schedule counted from now, with the arguments given (e.g. "--keycodes A:3").
+	// A test that moves its game time on or starts it otherwise starts a plain one again when it ends.
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	public static void StartServer(string lArgs)
 	{
-		if (gServer != null) return;
-		gServer = Start("GameServer", "--port " + LangF.gDefaultLoginPort);
+		if (gServer == null) AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!gServer.HasExited) gServer.Kill(); };
+		else if (!gServer.HasExited) { gServer.Kill(); gServer.WaitForExit(); }
+		gServer = Start("GameServer", "--port " + LangF.gDefaultLoginPort + " " + lArgs);
 		gServer.OutputDataReceived += (s, e) => { };
 		gServer.BeginOutputReadLine();
-		AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!gServer.HasExited) gServer.Kill(); };
 		for (int lTry = 0; lTry < 100; lTry++)
 		{
 			try { using (new TcpClient("127.0.0.1", LangF.gDefaultLoginPort)) return; }
 			catch (SocketException) { System.Threading.Thread.Sleep(100); }
 		}
 		throw new Exception("the game server stand-in did not start");
+	}
+
+	// Moves the server's game time on (its schedules, cups and champion week).
+	public static void Advance(double lMinutes)
+	{
+		gServer.StandardInput.WriteLine("advance " + lMinutes);
+		System.Threading.Thread.Sleep(500);
 	}
 
 	public static string NewDataDir()

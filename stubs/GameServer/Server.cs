@@ -6,6 +6,7 @@
 // This file: sockets, the reply frame and the command line. Game.cs: what each request does.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -21,6 +22,7 @@ namespace GameServer
 
         /// <summary>Game time (schedules, cups, events). Tests may shift it; reply times use the real clock.</summary>
         public Func<DateTime> Clock = () => DateTime.Now;
+        TimeSpan shift;
         /// <summary>Where the one-line-per-request traffic log goes.</summary>
         public Action<string> Log = Console.WriteLine;
         public int BasePort { get; private set; }
@@ -183,7 +185,7 @@ namespace GameServer
                 else if (args[i] == "--keycodes" && i + 1 < args.Length) codes = args[++i].Split(',');
                 else
                 {
-                    Console.WriteLine("usage: GameServer [--port N] [--keycodes CODE[:catalogueNo],...]");
+                    Console.WriteLine("usage: GameServer [--port N] [--keycodes CODE[:catalogueNo],...]; \"advance MINUTES\" on input moves game time on");
                     Console.WriteLine("  stands in for the game's server on 127.0.0.1 ports N..N+9 (default " + DefaultPort + ")");
                     return args[i] == "--help" || args[i] == "-h" ? 0 : 2;
                 }
@@ -199,6 +201,15 @@ namespace GameServer
                 + "; key codes: " + string.Join(",", server.KeyCodeList()) + ". Ctrl+C stops it.");
             var done = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
+            // "advance MINUTES" on standard input moves game time on (schedules, cups, the champion week), as tests need.
+            server.Clock = () => DateTime.Now + server.shift;
+            new Thread(() =>
+            {
+                string line; double m;
+                while ((line = Console.ReadLine()) != null)
+                    if (line.StartsWith("advance ") && double.TryParse(line.Substring(8), NumberStyles.Float, CultureInfo.InvariantCulture, out m))
+                        lock (server.gate) { server.shift += TimeSpan.FromMinutes(m); server.Log("game time now " + server.Clock()); }
+            }) { IsBackground = true }.Start();
             done.WaitOne();
             server.Stop();
             return 0;
