@@ -42,40 +42,55 @@ public class UserInfoTests
 
 	// Two new users rename themselves, join the cup and race a G3 race with the AI jockey at once; then the first one's
 	// rankings list both from the results the server holds: world (R01, the AI/jockey toggle R02, next and previous page),
-	// champion (R03), cup (R06, only users who joined) and the first one's cup standing (R10).
+	// champion (R03), cup (R06, only users who joined) and the first one's cup standing (R10). Each rides a 5-star horse
+	// from a key code, so the horse champion (R13, the 5-star event) lists both; a week on, so do both histories (R05, R08).
 	[Fact]
-	public void TwoUsersRacesFillTheWorldChampionAndCupRankings()
+	public void TwoUsersRacesFillTheWorldChampionCupAndHorseRankingsAndTheirHistories()
 	{
-		string[] lNames = { "Ranker" + new System.Random().Next(1000, 9999), "Ranker" + new System.Random().Next(10000, 99999) };
-		string[] lDirs = { GameHost.NewDataDir(), GameHost.NewDataDir() };
-		System.Threading.Tasks.Parallel.For(0, 2, i =>
+		GameHost.StartServer("--keycodes FIVE1:3,FIVE2:7");                   // catalogue horses 3 and 7: 5 stars
+		try
 		{
-			var lCmds = new System.Collections.Generic.List<string>(Script(Start + "|tap 550 60|wait 0.6|type " + lNames[i] + "|wait 1.5"
-				+ "|tap 712 136|wait 1.5|tap 730 536|wait 1|tap 600 514|wait 1.5|tap 910 40|wait 1|tap 910 40|wait 3"));
-			var lRace = RaceListTests.ToRaceCard();
-			lCmds.AddRange(lRace.GetRange(7, lRace.Count - 7));
-			lCmds.AddRange(new[] { "tap 875 51", "wait 5", "tap 875 41", "wait 48", "tap 887 51", "wait 3", "look" });
-			Assert.Contains("scene HorseInfo", GameHost.Play(lDirs[i], lCmds.ToArray()));
-		});
-		string[] lLooks = Looks(GameHost.Play(lDirs[0], Script("wait 4|tap 910 40|wait 2|tap 740 515|wait 1|tap 127 368|wait 2|look|tap 910 172|wait 2|look"
-			+ "|tap 787 25|wait 2|look|tap 62 25|wait 2|look|tap 910 40|wait 1"
-			+ "|tap 712 66|wait 2|tap 910 172|wait 2|look|tap 910 40|wait 1"
-			+ "|tap 712 136|wait 2|tap 910 172|wait 2|look|tap 730 536|wait 1|tap 910 172|wait 1|tap 910 238|wait 10|look")));
-		Assert.Contains("Jockeys' Record", lLooks[1]);                        // R02 first, the jockey toggle on
-		Assert.Contains("Trainers' Record", lLooks[2]);                       // R01: AI rides count for the trainer
-		foreach (string lName in lNames)
-		{
-			Assert.DoesNotContain("label \"" + lName + "\"", lLooks[1]);
-			Assert.Contains("label \"" + lName + "\" 74 ", lLooks[2]);
-			Assert.DoesNotContain("label \"" + lName + "\"", lLooks[3]);      // the next page: ranks 11-20
-			Assert.Contains("label \"" + lName + "\" 74 ", lLooks[4]);        // and back
-			Assert.Contains("label \"" + lName + "\" 74 ", lLooks[5]);        // the week's champions (R03)
-			Assert.Contains("label \"" + lName + "\" 74 ", lLooks[6]);        // the cup's (R06)
+			string[] lNames = { "Ranker" + new System.Random().Next(1000, 9999), "Ranker" + new System.Random().Next(10000, 99999) };
+			string[] lDirs = { GameHost.NewDataDir(), GameHost.NewDataDir() };
+			System.Threading.Tasks.Parallel.For(0, 2, i =>
+			{
+				var lCmds = new System.Collections.Generic.List<string>(Script(Start + "|tap 550 60|wait 0.6|type " + lNames[i] + "|wait 1.5"
+					+ "|tap 712 136|wait 1.5|tap 730 536|wait 1|tap 600 514|wait 1.5|tap 910 40|wait 1|tap 910 40|wait 3"
+					+ "|tap 794 419|wait 1|tap 911 172|wait 2|tap 911 172|wait 0.5|type five" + (i + 1) + "|tap 699 287|wait 2|tap 804 91|wait 0.5"
+					+ "|tap 220 529|wait 0.5|tap 600 514|wait 2|tap 488 506|wait 0.5|tap 911 40|wait 2"));
+				var lRace = RaceListTests.ToRaceCard();
+				lCmds.AddRange(lRace.GetRange(7, lRace.Count - 7));
+				lCmds.AddRange(new[] { "tap 875 51", "wait 5", "tap 875 41", "wait 48", "tap 887 51", "wait 3", "look" });
+				Assert.Contains("scene HorseInfo", GameHost.Play(lDirs[i], lCmds.ToArray()));
+			});
+			string[] lLooks = Looks(GameHost.Play(lDirs[0], Script("wait 4|tap 910 40|wait 2|tap 740 515|wait 1|tap 127 368|wait 2|look|tap 910 172|wait 2|look"
+				+ "|tap 787 25|wait 2|look|tap 62 25|wait 2|look|tap 910 40|wait 1"
+				+ "|tap 712 66|wait 2|tap 910 172|wait 2|look|tap 910 40|wait 1"
+				+ "|tap 712 136|wait 2|tap 910 172|wait 2|look|tap 730 536|wait 1|tap 910 172|wait 1|tap 910 238|wait 10|look")));
+			Assert.Contains("Jockeys' Record", lLooks[1]);                        // R02 first, the jockey toggle on
+			Assert.Contains("Trainers' Record", lLooks[2]);                       // R01: AI rides count for the trainer
+			foreach (string lName in lNames)
+			{
+				Assert.DoesNotContain("label \"" + lName + "\"", lLooks[1]);
+				Assert.Contains("label \"" + lName + "\" 74 ", lLooks[2]);
+				Assert.DoesNotContain("label \"" + lName + "\"", lLooks[3]);      // the next page: ranks 11-20
+				Assert.Contains("label \"" + lName + "\" 74 ", lLooks[4]);        // and back
+				Assert.Contains("label \"" + lName + "\" 74 ", lLooks[5]);        // the week's champions (R03)
+				Assert.Contains("label \"" + lName + "\" 74 ", lLooks[6]);        // the cup's (R06)
+			}
+			Assert.Contains("label \"11\" 19 98", lLooks[3]);
+			Assert.Contains("Cup Win Championships - Trainer", lLooks[6]);
+			Assert.Contains("Total Score (Trainer)", lLooks[7]);                  // R10: the standing, its total from the race
+			Assert.DoesNotContain("label \"0\" 439 514", lLooks[7]);
+
+			GameHost.Advance(7 * 24 * 60);                                        // the champion week and the 3-day cups are over
+			lLooks = Looks(GameHost.Play(lDirs[0], Script("wait 4|tap 910 40|wait 2|tap 740 515|wait 1|tap 712 276|wait 2|tap 910 172|wait 2|look|tap 910 40|wait 1"
+				+ "|tap 712 66|wait 2|tap 910 238|wait 2|tap 910 172|wait 2|look|tap 910 40|wait 1|tap 910 40|wait 1"
+				+ "|tap 712 136|wait 2|tap 910 238|wait 2|tap 910 172|wait 2|look")));
+			foreach (string lName in lNames)
+				for (int lLook = 1; lLook <= 3; lLook++) Assert.Contains("label \"" + lName + "\"", lLooks[lLook]);
 		}
-		Assert.Contains("label \"11\" 19 98", lLooks[3]);
-		Assert.Contains("Cup Win Championships - Trainer", lLooks[6]);
-		Assert.Contains("Total Score (Trainer)", lLooks[7]);                  // R10: the standing, its total from the race
-		Assert.DoesNotContain("label \"0\" 439 514", lLooks[7]);
+		finally { GameHost.StartServer(""); }
 	}
 
 	[Fact]
