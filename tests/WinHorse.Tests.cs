@@ -8,7 +8,6 @@ using Xunit;
 // the race, W04) and the semi-final groups (W05/W06), on a fresh game server whose game time the test moves on.
 public class WinHorseTests
 {
-	const string NewUser = "wait 3|tap 750 510|wait 0.5|tap 428 390|wait 0.5|tap 600 514|wait 1.5";
 	const string ToWinHorse = "wait 3|tap 910 40|wait 2|tap 740 515|wait 0.5|tap 700 205|wait 2";
 	static readonly string[] gRows = { "tap 785 115", "tap 785 161" };   // Mile Cup (1600 m), Sprint Express (1200 m)
 
@@ -26,7 +25,7 @@ public class WinHorseTests
 				lFits.AddRange(Enumerable.Range(0, 4).AsParallel().Select(i =>
 				{
 					string lDir = GameHost.NewDataDir();
-					string lDistance = Regex.Match(GameHost.Play(lDir, (NewUser + "|tap 790 140|wait 1|look").Split('|')), "label \"(\\d+)M\" 122 240").Groups[1].Value;
+					string lDistance = Regex.Match(GameHost.Play(lDir, (UserInfoTests.NewUser + "|tap 790 140|wait 1|look").Split('|')), "label \"(\\d+)M\" 122 240").Groups[1].Value;
 					return (lDir, lDistance == "1600" ? 0 : lDistance == "1200" ? 1 : -1);
 				}).Where(f => f.Item2 >= 0).ToList());
 			Assert.True(lFits.Count >= 2);
