@@ -110,22 +110,31 @@ public class RaceListTests
 		RaceListF.gStartRaceCard = false;
 	}
 
+	// Two users enter the same G1 race: R11 puts both in one server race on stands of their own, R12 starts the online
+	// race with both users' horses, the second user's own on its stand.
 	[Fact]
-	public void R12StartsTheOnlineRaceWithTheOwnHorseOnItsStand()
+	public void TwoUsersR11MeetInOneServerRaceAndR12StartsItOnline()
 	{
-		string s = PubF.gSep;
-		ComHorseF.LoadComHorse(); ComHorseF.LoadComJockey(); ComHorseF.LoadComShirt(); ComHorseF.LoadRaceList();
-		HorseInfoF.gCurHORNo = 1; HorseInfoF.gUserID = 42; HorseInfoF.gHORName[1] = "Own"; HorseInfoF.gHORDistance[1] = 1600;
-		RunV.gRacNo = 36; RunV.gRacClass = 8; RunV.gRacINT = 0; RunV.gRaceListSelectJockeyAI = 1;
-		RaceListF.gServerStandNo = 3; RaceListF.gFindPlayer = true;
-		string lReply = "" + s;
-		for (int lStand = 1; lStand <= 8; lStand++) lReply += (lStand == 3 ? "42" + s + HorseInfoF.getOnlineHorseStr() : "0" + s) + s;
-		DataProcF.Result_OnlineRaceCardAI(lReply);
+		long[] lUser = new long[2]; int[] lStand = new int[2];
+		for (int i = 0; i < 2; i++)
+		{
+			PubF.gRndSeed = string.Empty;                                     // each device is a program of its own: no race seed yet
+			GameServerTests.NewDevice();
+			Assert.Equal(0, GameServerTests.Request("U01", DataProcF.UserLogin));
+			HorseInfoF.gCurHORNo = 1; RaceListF.gRaceNoListValue = 36; RunV.gRacClass = 8; RunV.gRacINT = 0; RunV.gRaceListSelectJockeyAI = 1;
+			Assert.Equal(0, GameServerTests.Request("D01", DataProcF.CheckDataSave));   // registered: the race number, the racing server
+			RaceListF.gFindPlayer = true;
+			Assert.Equal(0, GameServerTests.Request("R11", DataProcF.OnlineRacingAI));
+			Assert.InRange(RaceListF.gServerSec, 1000, 15000);               // ms until R12
+			lUser[i] = HorseInfoF.gUserID; lStand[i] = RaceListF.gServerStandNo;
+		}
+		Assert.NotEqual(lStand[0], lStand[1]);
+		Assert.Equal(0, GameServerTests.Request("R12", DataProcF.OnlineRaceCardAI));
 		Assert.True(RunV.gOnlineRun);
 		Assert.True(RaceListF.gStartRaceCard);
-		Assert.Equal(3, RunV.gRacUserControlHorse);
-		Assert.Equal(42, RunV.gRacUserID[3]);
-		Assert.Equal(0, RunV.gRacUserID[1]);
+		Assert.Equal(lStand[1], RunV.gRacUserControlHorse);
+		Assert.Equal(lUser[0], RunV.gRacUserID[lStand[0]]);
+		Assert.Equal(lUser[1], RunV.gRacUserID[lStand[1]]);
 		RaceListF.gStartRaceCard = false; RunV.gOnlineRun = false;
 	}
 }
