@@ -3,10 +3,8 @@ using Xunit;
 // BuyHorse, reached from HorseInfo's purchase button: buying a random horse (B01) and a key code turned into a horse (B03, B02).
 public class BuyHorseTests
 {
-	static readonly string[] gNewUser = { "wait 4", "tap 750 510", "wait 1", "tap 428 390", "wait 1", "tap 600 514", "wait 2" };
-
 	// A new user's start (welcome, country), then lMore.
-	public static string[] Then(params string[] lMore) { var l = new System.Collections.Generic.List<string>(gNewUser); l.AddRange(lMore); return l.ToArray(); }
+	public static string[] Then(params string[] lMore) { var l = new System.Collections.Generic.List<string>(GameHost.gNewUser); l.AddRange(lMore); return l.ToArray(); }
 
 	[Fact]
 	public void BuyingAHorseKeepsItOrDropsIt()

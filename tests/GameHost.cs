@@ -8,6 +8,8 @@ using System.Net.Sockets;
 public static class GameHost
 {
 	static Process gServer;
+	// A new user's start: the welcome box, the country's OK, yes; then HorseInfo with the starter horse.
+	public static readonly string[] gNewUser = { "wait 4", "tap 750 510", "wait 1", "tap 428 390", "wait 1", "tap 600 514", "wait 3" };
 	static readonly string gConfigDir = new DirectoryInfo(AppContext.BaseDirectory).Parent.Name + "/net10.0/";
 	public static readonly string gRoot = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
 

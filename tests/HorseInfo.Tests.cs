@@ -5,7 +5,6 @@ using Xunit;
 // HorseInfo, the stable: country, training, equipment, FAQ and banner, a second horse, the list, retiring.
 public class HorseInfoTests
 {
-	static readonly string[] gNewUser = { "wait 4", "tap 750 510", "wait 1", "tap 428 390", "wait 1", "tap 600 514", "wait 3" };
 
 	static int Num(string lOutput, string lPattern) { return int.Parse(Regex.Match(lOutput, lPattern).Groups[1].Value); }
 	static string[] Names(string lLook) { return Regex.Matches(lLook, "label \"(Horse \\d+)\" 403 ").Select(m => m.Groups[1].Value).ToArray(); }
@@ -16,7 +15,7 @@ public class HorseInfoTests
 	{
 		string lData = GameHost.NewDataDir();
 		// detail (the ad shows first: close it), equip item A (2 credits), train a carrot (5 credits), FAQ
-		string lFirst = GameHost.Play(lData, gNewUser.Concat(new[] { "tap 790 140", "wait 1", "tap 585 152", "wait 1", "look",
+		string lFirst = GameHost.Play(lData, GameHost.gNewUser.Concat(new[] { "tap 790 140", "wait 1", "tap 585 152", "wait 1", "look",
 			"tap 790 325", "wait 1", "tap 150 130", "wait 1", "look", "tap 790 232", "wait 1", "tap 155 165", "wait 1", "look", "tap 910 304" }).ToArray());
 		string[] lLooks = lFirst.Split("\nscene HorseInfo");
 		Assert.Matches("AdMobAndroid.createBanner \\S+ 4 5", lFirst);           // the login's AdMob ID
@@ -147,6 +146,7 @@ public class HorseInfoRuleTests
 		new UnityEngine.GameObject("AudioChannel");
 		SoundF.Prepare_AudioChannel(1);
 		gScreen.Init_Button();
+		HorseInfoF.gUserLOCID = 1;                        // a user with a country: no flag picker
 		HorseInfoF.gUserNoofHorse = 12;
 		HorseInfoF.gHorseListScreen = 1;
 		HorseInfoF.gHorseListStartNo = 1;

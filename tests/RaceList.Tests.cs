@@ -8,8 +8,7 @@ public class RaceListTests
 	// button in turn (a row of another distance does nothing), yes, an AI jockey, the first jockey offered.
 	public static List<string> ToRaceCard()
 	{
-		var lCmds = new List<string> { "wait 4", "tap 750 510", "wait 1", "tap 428 390", "wait 1", "tap 600 514", "wait 3",
-			"tap 794 48", "wait 1", "tap 600 514", "wait 3", "tap 223 141", "wait 1" };
+		var lCmds = new List<string>(GameHost.gNewUser) { "tap 794 48", "wait 1", "tap 600 514", "wait 3", "tap 223 141", "wait 1" };
 		for (int lRow = 0; lRow < 4; lRow++) lCmds.AddRange(new[] { "tap 768 " + (102 + lRow * 70), "wait 1", "tap 600 514", "wait 2" });
 		lCmds.AddRange(new[] { "tap 521 299", "wait 3", "look", "tap 426 254", "wait 3" });
 		return lCmds;

@@ -4,8 +4,8 @@ using Xunit;
 // UserInfo, reached from HorseInfo: the owner's name, friends, Facebook, the cup championship, refresh, Win Horse, back.
 public class UserInfoTests
 {
-	public const string NewUser = "wait 3|tap 750 510|wait 0.5|tap 428 390|wait 0.5|tap 600 514|wait 1.5";
-	public const string Start = NewUser + "|tap 910 40|wait 2|tap 740 515|wait 0.5";
+	public static readonly string NewUser = string.Join("|", GameHost.gNewUser);
+	public static readonly string Start = NewUser + "|tap 910 40|wait 2|tap 740 515|wait 0.5";
 	public static string[] Looks(string lOutput) { return lOutput.Split("> look"); }
 	static string[] Script(string lText) { return lText.Split('|'); }
 
