@@ -43,7 +43,7 @@ public class ShopPaidTests
 			GameServerTests.Request("U02", DataProcF.RefreshUser);
 			Assert.Equal(2000 + 125 * 2, HorseInfoF.gCredits);
 			Assert.Equal(TxtF.MSG_BuySuccess, MsgBoxF.gMessage[1]);
-			GameServerTests.Request("P02", DataProcF.BuyItemConfirm);                          // the same order again: refused, nothing more
+			GameServerTests.Request("P02", DataProcF.BuyItemConfirm);          // the same order again: refused, nothing more
 			GameServerTests.Request("U02", DataProcF.RefreshUser);
 			Assert.Equal(2000 + 125 * 2, HorseInfoF.gCredits);
 		}

@@ -25,7 +25,7 @@ public class WinHorseTests
 				lFits.AddRange(Enumerable.Range(0, 4).AsParallel().Select(i =>
 				{
 					string lDir = GameHost.NewDataDir();
-					string lDistance = Regex.Match(GameHost.Play(lDir, (UserInfoTests.NewUser + "|tap 790 140|wait 1|look").Split('|')), "label \"(\\d+)M\" 122 240").Groups[1].Value;
+					string lDistance = Regex.Match(Play(lDir, UserInfoTests.NewUser + "|tap 790 140|wait 1|look")[1], "label \"(\\d+)M\" 122 240").Groups[1].Value;
 					return (lDir, lDistance == "1600" ? 0 : lDistance == "1200" ? 1 : -1);
 				}).Where(f => f.Item2 >= 0).ToList());
 			Assert.True(lFits.Count >= 2);
