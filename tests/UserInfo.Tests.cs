@@ -84,12 +84,14 @@ public class UserInfoTests
 			Assert.Contains("Total Score (Trainer)", lLooks[7]);                  // R10: the standing, its total from the race
 			Assert.DoesNotContain("label \"0\" 439 514", lLooks[7]);
 
+			bool lFirstAhead = lLooks[5].IndexOf("label \"" + lNames[0] + "\"") < lLooks[5].IndexOf("label \"" + lNames[1] + "\"");
 			GameHost.Advance(7 * 24 * 60);                                        // the champion week and the 3-day cups are over
 			lLooks = Looks(GameHost.Play(lDirs[0], Script("wait 4|tap 910 40|wait 2|tap 740 515|wait 1|tap 712 276|wait 2|tap 910 172|wait 2|look|tap 910 40|wait 1"
 				+ "|tap 712 66|wait 2|tap 910 238|wait 2|tap 910 172|wait 2|look|tap 910 40|wait 1|tap 910 40|wait 1"
 				+ "|tap 712 136|wait 2|tap 910 238|wait 2|tap 910 172|wait 2|look")));
 			foreach (string lName in lNames)
 				for (int lLook = 1; lLook <= 3; lLook++) Assert.Contains("label \"" + lName + "\"", lLooks[lLook]);
+			Assert.Equal(lFirstAhead, lLooks[2].IndexOf("label \"" + lNames[0] + "\"") < lLooks[2].IndexOf("label \"" + lNames[1] + "\""));   // R05: the champion above the runner-up
 		}
 		finally { GameHost.StartServer(""); }
 	}

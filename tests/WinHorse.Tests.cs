@@ -62,6 +62,11 @@ public class WinHorseTests
 			Assert.Contains("tex WH_page3_btn_light 20 61", lLooks[1]);
 			Assert.Contains("tex WH_page4_btn_light 20 224", lLooks[2]);
 			Assert.Contains("label \"" + lHorse + "\" 58 151", lLooks[3]);
+
+			// Another group's card holds that group's horses only, not the user's: the user watches.
+			lLooks = Play(lA, ToWinHorse + "|" + gRows[lRow] + "|wait 1|tap 400 279|wait 2|tap 170 92|wait 3|look");
+			Assert.Contains("scene RaceCard", lLooks[1]);
+			Assert.DoesNotContain("label \"" + lHorse + "\"", lLooks[1]);
 		}
 		finally { GameHost.StartServer(""); }
 	}

@@ -221,7 +221,7 @@ namespace GameServer
                     for (int r = 0; r < Math.Min(3, top.Count); r++)
                     {
                         var u = top[r]; int o = j * 8;
-                        champHistory[j].Insert(0, new[] { Day(periodStart.AddDays(6)), u.Id.ToString(), Name(u), u.Champ[o + 1].ToString(), u.Champ[o + 2].ToString(), u.Champ[o + 3].ToString(), Races(u.Champ, o).ToString() });
+                        champHistory[j].Insert(r, new[] { Day(periodStart.AddDays(6)), u.Id.ToString(), Name(u), u.Champ[o + 1].ToString(), u.Champ[o + 2].ToString(), u.Champ[o + 3].ToString(), Races(u.Champ, o).ToString() });
                         GivePrize(u, r + 1);
                     }
                 }
@@ -826,7 +826,7 @@ namespace GameServer
         int GroupOf(Tour t, int idx, long type) { return type == 1 ? idx / 8 + 1 : type == 2 ? idx % 8 + 1 : type == 3 ? idx % 2 + 1 : 1; }
 
         // W03: f2 schedule, f3 type (1 heats, 2 semi 1, 3 semi 2, 4 final), f4 group, f6 user ID.
-        // a0 group, a1 seed, a2-17 eight (user ID, horse string) pairs, the player's own among them.
+        // a0 group, a1 seed, a2-17 eight (user ID, horse string) pairs of that group's horses, the player's own among them in its own group.
         Ans WinHorseRace(User u, string[] f)
         {
             var t = TourOf(f, 2); long type = N(f, 3), group = N(f, 4);
@@ -835,8 +835,8 @@ namespace GameServer
             int me = t.Regs.FindIndex(r => r.User == u.Id);
             if (me < 0) return Err("3", "no horse registered");
             if (type == 1 || type == 4 || group < 1) group = GroupOf(t, me, type);
-            var runners = new List<Reg> { t.Regs[me] };
-            runners.AddRange(t.Regs.Where((r, i) => i != me && GroupOf(t, i, type) == group).Take(7));
+            var runners = GroupOf(t, me, type) == group ? new List<Reg> { t.Regs[me] } : new List<Reg>();
+            runners.AddRange(t.Regs.Where((r, i) => i != me && GroupOf(t, i, type) == group).Take(8 - runners.Count));
             string key = type + "/" + group, seed;
             if (!t.Seeds.TryGetValue(key, out seed)) t.Seeds[key] = seed = Digits(120);
             var a = new Ans { Note = "schedule " + t.No + " type " + type + " group " + group + ", " + runners.Count + " riders" }.Add(group, seed);
