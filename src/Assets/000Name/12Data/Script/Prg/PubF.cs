@@ -457,7 +457,7 @@ public class PubF : MonoBehaviour
 		Color[] lTex2Pixel;
 		int lPixelCount;
 		if (lTex1 != null && lTex2 != null) {
-			if (lTex1.width != lTex2.width || lTex1.height != lTex2.height) lTex2.Resize(lTex1.width, lTex1.height);
+			if (lTex1.width != lTex2.width || lTex1.height != lTex2.height) lTex1.Resize(lTex2.width, lTex2.height);
 			lTex1Pixel = lTex1.GetPixels();
 			lTex2Pixel = lTex2.GetPixels();
 			for (lPixelCount = 0; lPixelCount < lTex1Pixel.Length; lPixelCount++) {
