@@ -355,7 +355,7 @@ public class TrainF : MonoBehaviour {
 		HorseInfoF.gHORAddMaxSpeed[lHORID] = lHORAddMaxSpeed;
 		HorseInfoF.gHORAddTopPower[lHORID] = lHORAddTopPower;
 		HorseInfoF.gHORCurTrain[lHORID] = lTrainNo;
-		HorseInfoF.gHORSpecialTrain[lHORID] = lHORSpecialTrain;
+		if(lHORSpecialTrain != null) HorseInfoF.gHORSpecialTrain[lHORID] = lHORSpecialTrain;
 		HorseInfoF.getUserCredits();
 		HorseInfoF.SaveHorseInfo(lHORID);
 		HorseInfoF.ReduceCredit(lTrainCredit);
