@@ -368,7 +368,7 @@ public partial class MainF : MonoBehaviour
 			}
 			if (i > 1)
 			{
-				j = RunV.gRacRunResult[i - 1];
+				j = RunV.gRacRunResult[drawHorNo - 1];
 				PubF.DrawText(RunF.getWinDistance(RunV.gRacRunWinDistance[j], PubF.gLang), 651, 153 + (i - 1) * 51, 149, 45, TxtF.gFont_1_1, Color.white, Color.white, 4);
 			}
 			PubF.DrawText(RunF.DispRacTime(RunV.gRacRunTime[drawRacResult], 2), 803, 153 + (i - 1) * 51, 147, 45, TxtF.gFont_12_12_2, Color.white, Color.white, 4);
