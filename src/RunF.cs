@@ -6,6 +6,10 @@ using UnityScript.Lang;
 [Serializable]
 public class RunF : MonoBehaviour
 {
+    private static int sRNDWeight;
+    private static int sRNDBWeight1;
+    private static int sRNDBWeight2;
+
     public RunF()
     {
     }
@@ -3286,6 +3290,9 @@ public class RunF : MonoBehaviour
         RunV.gRacHORSex[lHorseNo] = "M";
         RunV.gRacHORPeriod[lHorseNo] = string.Empty;
         getRNDWeight(3, string.Empty, RunV.gRacHORWeight[lHorseNo], RunV.gRacHORBWeight1[lHorseNo], RunV.gRacHORBWeight2[lHorseNo]);
+        RunV.gRacHORWeight[lHorseNo] = sRNDWeight;
+        RunV.gRacHORBWeight1[lHorseNo] = sRNDBWeight1;
+        RunV.gRacHORBWeight2[lHorseNo] = sRNDBWeight2;
         RunV.gRacHORNoofRace[lHorseNo] = 0;
         RunV.gRacHORG1[lHorseNo] = 0;
         RunV.gRacHORG2[lHorseNo] = 0;
@@ -3642,7 +3649,7 @@ public class RunF : MonoBehaviour
                 lWTPoint = 9;
             }
 
-            lHorseTopPower -= Mathf.Floor((50 * ((lWTPoint) / 9)));
+            lHorseTopPower -= Mathf.Floor((50 * ((lWTPoint) / 9f)));
         }
         else if ((lWTPoint) < 0)
         {
@@ -3652,7 +3659,7 @@ public class RunF : MonoBehaviour
                 lWTPoint = 10;
             }
 
-            lHorseTopPower += Mathf.Floor((30 * ((lWTPoint) / 10)));
+            lHorseTopPower += Mathf.Floor((30 * ((lWTPoint) / 10f)));
         }
 
         if (((RunV.gRacHORWeight[lHorseNo]) == (RunV.gRacHORBWeight1[lHorseNo])) && ((RunV.gRacHORWeight[lHorseNo]) == (RunV.gRacHORBWeight2[lHorseNo])))
@@ -4442,6 +4449,10 @@ public class RunF : MonoBehaviour
             lWeight = lBWeight1 + 10;
             break;
         }
+
+        sRNDWeight = lWeight;
+        sRNDBWeight1 = lBWeight1;
+        sRNDBWeight2 = lBWeight2;
     }
 
     public static int getHorseHair(int lHR)
