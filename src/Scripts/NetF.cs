@@ -77,15 +77,22 @@ public class NetF : MonoBehaviour
         try
         {
             Debug.Log("NetConnect 4=" + gNetIP + "/" + PubF.CStr(gNetPort));
-            lTempThreadNo = gThreadNo;
-            gNetSocket = new TcpClient(gNetIP, gNetPort);
-            if (gNetSocket.Connected && gThreadNo == lTempThreadNo)
+            lTempThreadNo = Array.IndexOf(gThread, Thread.CurrentThread);
+            TcpClient lSocket = new TcpClient(gNetIP, gNetPort);
+            if (lSocket.Connected && gThreadNo == lTempThreadNo)
+            {
+                gNetSocket = lSocket;
                 gNetStatus = 2;
+            }
             else
             {
                 Debug.Log("Error 1");
-                gNetError = 1;
-                NetClose();
+                lSocket.Close();
+                if (gThreadNo == lTempThreadNo)
+                {
+                    gNetError = 1;
+                    NetClose();
+                }
             }
         }
         catch (Exception)
