@@ -19,6 +19,7 @@ namespace UnityEngine
         public static void Log(object message) { if (!quiet) Console.Error.WriteLine(message); }
         public static void LogWarning(object message) { Log(message); }
         public static void LogError(object message) { Log(message); }
+        public static bool isDebugBuild { get { return false; } }
     }
 
     public static class Resources

@@ -9,7 +9,8 @@ public class AdmobF : MonoBehaviour
 
     public static void Admob_init(string lAdmobKey)
     {
-        AdMobAndroid.setTestDevices(new[] { SystemInfo.deviceUniqueIdentifier });
+        if (Debug.isDebugBuild)
+            AdMobAndroid.setTestDevices(new[] { SystemInfo.deviceUniqueIdentifier });
     }
 
     public static void Admob_createBanner(int lPos)
