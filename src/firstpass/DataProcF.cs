@@ -31,6 +31,7 @@ public partial class DataProcF : MonoBehaviour
 		}
 		else if (text == "S")
 		{
+			PubF.gArr = PubF.getData2(lData, PubF.gSep);
 			object obj3 = PubF.ArrayStr(PubF.gArr, 0, true);
 			MsgBoxF.gMessageMode = 1;
 			MsgBoxF.gMessagePeople = 1;
