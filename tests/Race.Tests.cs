@@ -9,9 +9,9 @@ public class RaceTests
 	public void AnAIRiddenRaceRunsToTheResultAndClosesToHorseInfo()
 	{
 		var lCmds = RaceListTests.ToRaceCard();
-		lCmds.AddRange(new[] { "tap 875 51", "wait 5", "tap 875 41", "wait 48", "look", "tap 887 51", "wait 3", "look",
-			"tap 794 141", "wait 1", "tap 585 152", "wait 1", "tap 253 512", "wait 1", "look" });   // detail, close the ad, page 2
-		string lOut = GameHost.Play(GameHost.NewDataDir(), lCmds.ToArray());
+		lCmds.AddRange(new[] { "tap 875 51", "wait 5", "tap 875 41", "wait 48", "look", "tap 887 51", "wait 3", "look" });
+		string lData = GameHost.NewDataDir();
+		string lOut = GameHost.Play(lData, lCmds.ToArray());
 		int lResult = lOut.IndexOf("tex RS_result_bg1");
 		Assert.True(lResult > 0, lOut);
 		string lTable = lOut.Substring(lResult);
@@ -19,9 +19,11 @@ public class RaceTests
 		Assert.Contains("label \"HeadlessPlayer\" 421 ", lTable);             // the own horse's row, its place
 		Assert.Contains("label \"Rating\"", lTable);                          // RaceFinishProc's new rating
 		Assert.Contains("scene HorseInfo", lTable);                           // close
+		// after a restart (a win may offer a Facebook share on HorseInfo first): detail, close the ad, page 2
+		string lRecord = GameHost.Play(lData, "wait 4", "tap 794 141", "wait 1", "tap 585 152", "wait 1", "tap 253 512", "wait 1", "look");
 		int lRaces = 0;                                                       // the record: 1st, 2nd, 3rd, lost
 		foreach (int lX in new[] { 39, 120, 195, 269 })
-			lRaces += int.Parse(Regex.Match(lTable, "label \"(\\d+)\" " + lX + " 61 30 26").Groups[1].Value);
+			lRaces += int.Parse(Regex.Match(lRecord, "label \"(\\d+)\" " + lX + " 61 30 26").Groups[1].Value);
 		Assert.Equal(1, lRaces);
 	}
 
@@ -82,6 +84,7 @@ public class RaceTests
 		}
 		Assert.Equal(9999, RunV.gRacRunWinDistance[3]);
 	}
+
 }
 
 // D02's answer: the horse-champion type and strings are kept on the horse that ran.
