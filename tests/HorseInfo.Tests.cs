@@ -103,6 +103,18 @@ public class HorseInfoRuleTests
 	}
 
 	[Fact]
+	public void ANormalTrainingKeepsTheSpecialTrainingAndTheSpecialOneUsesItUp()
+	{
+		SetCredits(100);
+		HorseInfoF.gHORSpecialTrain[1] = PubF.EncodeStr("5");              // the big carrot a race win gave
+		HorseInfoF.SaveHorseInfo(1);
+		gScreen.TrainingStart(1, 4, 10);
+		Assert.Equal(5, HorseInfoF.getSpecialTrain(HorseInfoF.gHORSpecialTrain[1]));
+		gScreen.TrainingStart(1, 5, 10);
+		Assert.Equal(0, HorseInfoF.getSpecialTrain(HorseInfoF.gHORSpecialTrain[1]));
+	}
+
+	[Fact]
 	public void RetiringTheLastHorseMovesToTheOneBefore()
 	{
 		SetCredits(100);

@@ -85,6 +85,39 @@ public class RaceTests
 		Assert.Equal(9999, RunV.gRacRunWinDistance[3]);
 	}
 
+	[Fact]
+	public void TheOwnHorseBelowThirdShowsHowFarItTrailsTheHorseAhead()
+	{
+		PubF.PlatformSetup(); PubF.gLang = 1; HorseInfoF.ChangeLang();      // the skins and texts the table draws with
+		ComHorseF.LoadRaceList();
+		RunV.gRacNo = 1;
+		MainF lMain = NewFinish(1000);
+		for (int i = 1; i <= 8; i++) { RunV.gRacRunResult[i] = i; RunV.gRacRunTime[i] = 5800 + i * 10; }
+		RunV.gRacUserControlHorse = 6;                                     // sixth: the fourth row is its own
+		RunV.gRacRunWinDistance[5] = 1000;                                 // the fifth's lead over it: 2-1/4 lengths
+		UnityEngine.GUI.BeginFrame();
+		lMain.Draw_RacingResult();
+		Assert.Contains(UnityEngine.GUI.drawn, d => d.text == "2-1/4" && d.rect.y == 306);
+	}
+
+	// CalHorseRacingSpeedTopPower's top power for horse 1 carrying lWT
+	static int TopPowerCarrying(int lWT)
+	{
+		RunV.gRacHORTopPower[1] = 300; RunV.gRacHORWT[1] = lWT;
+		RunF.CalHorseRacingSpeedTopPower(1);
+		return RunV.gRacHORTopPower[1];
+	}
+
+	[Fact]
+	public void AComputerHorseKeepsItsDrawnWeightAndCarriedWeightMovesTopPowerStepByStep()
+	{
+		RunV.gRacClass = 6;
+		RunF.getComputerHorse(1, 6, 1000);
+		Assert.InRange(RunV.gRacHORBWeight1[1], 950, 1149);
+		Assert.Equal(RunV.gRacHORBWeight1[1] + 10, RunV.gRacHORWeight[1]);
+		Assert.Equal(22, TopPowerCarrying(126) - TopPowerCarrying(130));   // 4 over the base: 50 × 4/9
+		Assert.Equal(9, TopPowerCarrying(123) - TopPowerCarrying(126));    // 3 under: 30 × 3/10
+	}
 }
 
 // D02's answer: the horse-champion type and strings are kept on the horse that ran.
