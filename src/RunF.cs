@@ -6,10 +6,6 @@ using UnityScript.Lang;
 [Serializable]
 public class RunF : MonoBehaviour
 {
-    private static int sRNDWeight;
-    private static int sRNDBWeight1;
-    private static int sRNDBWeight2;
-
     public RunF()
     {
     }
@@ -3289,10 +3285,7 @@ public class RunF : MonoBehaviour
         RunV.gRacHORAcceptHit[lHorseNo] = 100;
         RunV.gRacHORSex[lHorseNo] = "M";
         RunV.gRacHORPeriod[lHorseNo] = string.Empty;
-        getRNDWeight(3, string.Empty, RunV.gRacHORWeight[lHorseNo], RunV.gRacHORBWeight1[lHorseNo], RunV.gRacHORBWeight2[lHorseNo]);
-        RunV.gRacHORWeight[lHorseNo] = sRNDWeight;
-        RunV.gRacHORBWeight1[lHorseNo] = sRNDBWeight1;
-        RunV.gRacHORBWeight2[lHorseNo] = sRNDBWeight2;
+        getRNDWeight(3, lHorseNo, string.Empty, RunV.gRacHORWeight[lHorseNo], RunV.gRacHORBWeight1[lHorseNo], RunV.gRacHORBWeight2[lHorseNo]);
         RunV.gRacHORNoofRace[lHorseNo] = 0;
         RunV.gRacHORG1[lHorseNo] = 0;
         RunV.gRacHORG2[lHorseNo] = 0;
@@ -4411,7 +4404,7 @@ public class RunF : MonoBehaviour
         return lRnd;
     }
 
-    public static void getRNDWeight(int lFlag, string lPeriod, int lWeight, int lBWeight1, int lBWeight2)
+    public static void getRNDWeight(int lFlag, int lHorseNo, string lPeriod, int lWeight, int lBWeight1, int lBWeight2)
     {
         switch (lFlag)
         {
@@ -4450,9 +4443,9 @@ public class RunF : MonoBehaviour
             break;
         }
 
-        sRNDWeight = lWeight;
-        sRNDBWeight1 = lBWeight1;
-        sRNDBWeight2 = lBWeight2;
+        RunV.gRacHORWeight[lHorseNo] = lWeight;
+        RunV.gRacHORBWeight1[lHorseNo] = lBWeight1;
+        RunV.gRacHORBWeight2[lHorseNo] = lBWeight2;
     }
 
     public static int getHorseHair(int lHR)
